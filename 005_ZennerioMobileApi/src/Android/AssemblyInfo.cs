@@ -1,0 +1,11 @@
+#region Using Statements
+
+
+#endregion
+
+namespace Zennerio.Mobile.Api.Android
+{
+	internal class AssemblyInfo
+	{
+	}
+}

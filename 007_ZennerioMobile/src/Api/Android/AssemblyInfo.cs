@@ -1,0 +1,8 @@
+using System.Runtime.CompilerServices;
+
+namespace Zennerio.Mobile.Api.Android
+{
+	internal class AssemblyInfo
+	{
+	}
+}
