@@ -1,11 +1,10 @@
 using System.Runtime.Serialization;
 using Newtonsoft.Json;
-using Zennerio.Mobile.Objects.Android;
 
 namespace Api
 {
     /// <summary>
-    /// Log entry sent to the service. LogLevel comes from the imported Android objects namespace.
+    /// Log entry sent to the service. Level is Api.LogLevel.
     /// </summary>
     [DataContract()]
     public class Log

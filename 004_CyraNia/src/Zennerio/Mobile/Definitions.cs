@@ -72,3 +72,27 @@ namespace Zennerio.Mobile
         TwoWaySms = 5
     }
 }
+
+    /// <summary>
+    /// The service sends the phone type as a numeric code; codes not named here keep their number.
+    /// </summary>
+    public enum PhoneType
+    {
+        None = 0
+    }
+
+    /// <summary>
+    /// The service's numeric error code; codes not named here keep their number.
+    /// </summary>
+    public enum TeleSignErrorCode
+    {
+        None = 0
+    }
+
+    /// <summary>
+    /// The service's numeric transaction status code; codes not named here keep their number.
+    /// </summary>
+    public enum TransactionStatusCode
+    {
+        None = 0
+    }

@@ -9,7 +9,7 @@ namespace Zennerio.Mobile.Logic
     /// </summary>
     public class Logging
     {
-        private static readonly System.Collections.Generic.Queue<Api.Log> LogQueue = new System.Collections.Generic.Queue<Api.Log>();
+        private static readonly System.Collections.Generic.Queue<global::Api.Log> LogQueue = new System.Collections.Generic.Queue<global::Api.Log>();
 
         static Logging()
         {
@@ -26,14 +26,14 @@ namespace Zennerio.Mobile.Logic
         }
 
         #region LOG METHODS
-        public void Log(Api.Log logitem)
+        public void Log(global::Api.Log logitem)
         {
             LogQueue.Enqueue(logitem);
         }
 
-        public void Log(string category, Api.LogLevel logLevel, string message)
+        public void Log(string category, global::Api.LogLevel logLevel, string message)
         {
-            Api.Log log = new Api.Log {Category = category, Level = logLevel, Message = message};
+            global::Api.Log log = new global::Api.Log {Category = category, Level = logLevel, Message = message};
             LogQueue.Enqueue(log);
         }
         #endregion
@@ -43,7 +43,7 @@ namespace Zennerio.Mobile.Logic
             // only bother at all if there are items Q'ed
             if(LogQueue.Any())
             {
-                var list = new System.Collections.Generic.List<Api.Log>();
+                var list = new System.Collections.Generic.List<global::Api.Log>();
 
                 lock (LogQueue)
                 {
