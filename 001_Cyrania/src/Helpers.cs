@@ -7,10 +7,12 @@ namespace Cyrania
     {
 
         /// <summary>
-        /// Extension method for Intent; it currently has no effect on the intent.
+        /// Extension method for Intent: the started screen clears the task, so Back cannot return
+        /// to the screens before it.
         /// </summary>
         public static void ClearHistory(this Intent src)
         {
+            src.AddFlags(ActivityFlags.ClearTask | ActivityFlags.NewTask);
         }
 
     }
