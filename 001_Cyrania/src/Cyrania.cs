@@ -6,7 +6,6 @@ using Android.Content.PM;
 using Android.Net;
 using Android.OS;
 using Cyrania.Activities.Inventory;
-using Cyrania.Activities.Reporting;
 using Plugin.LatestVersion;
 
 namespace Cyrania

@@ -7,11 +7,8 @@ using Android.OS;
 using Android.Views;
 using Android.Widget;
 
-using Zennerio.Mobile.Android;
 
 using CyraNia.F.Services.Event;
-using F.Services.ViewModels;
-using CyraNia.F.Services.Messaging;
 
 namespace Cyrania
 {
@@ -197,7 +194,7 @@ namespace Cyrania
 
             this.HideLoading();
 
-            if (res != Zennerio.Mobile.Api.ReturnValues.ReturnLookups.OK)
+            if (res != Zennerio.Mobile.Api.ReturnValues.ReturnLookups.Success)
             {
                 FsApplication.ShowExceptionDialog(this, this, "Error initiating the NFL Exchange process. " + string.Join(" ", messages), false);
             }

@@ -6,7 +6,6 @@ using Com.Adobe.Mobile;
 using Cyrania.Controls;
 using Zennerio.Mobile.Logic;
 using Android.OS;
-using Zennerio.Mobile.Api.Helpers;
 
 namespace Cyrania
 {

@@ -1,12 +1,11 @@
 using Android.App;
+using Android.Content;
 using Android.Locations;
 using Android.OS;
 using Android.Runtime;
-using Android.Support.V4.Content;
 using Android.Util;
 using Android.Widget;
 using Cyrania.Activities.Inventory;
-using Cyrania.Logic;
 using System;
 using System.Globalization;
 using System.Threading;
@@ -42,11 +41,11 @@ namespace Cyrania
             _serializer = new AndroidCustomSerializer();
             // The serializer must be installed before the client object is created on the next
             // lines.
-            CyraNia.OverrideSerializer(_serializer);
+            Zennerio.Mobile.Logic.CyraNia.OverrideSerializer(_serializer);
             AppVersion = PackageManager.GetPackageInfo(PackageName, 0).VersionName;
             DeviceType = $"DeviceInfo|OS Version:{System.Environment.OSVersion.Platform}({Build.VERSION.Incremental})|API Level:{Build.VERSION.SdkInt}|Device:{Build.Device}|Model(and product):{Build.Model}({Build.Product})";
             DeviceId = Android.Provider.Settings.Secure.GetString(Application.Context.ContentResolver, Android.Provider.Settings.Secure.AndroidId);
-            Logic = new CyraNia("https://api.ticketing.example/", "mobileapp", "YOUR_API_PASSWORD", DeviceId, DeviceType);
+            Logic = new Zennerio.Mobile.Logic.CyraNia("https://api.ticketing.example/", "mobileapp", "YOUR_API_PASSWORD", DeviceId, DeviceType);
 
             BaseWebSiteURL = "https://www.ticketing.example";
             // Reads the last known location every 10 minutes; the event is never signaled, so each
@@ -89,7 +88,7 @@ namespace Cyrania
 
         public APIServers APIServers { get; set; }
 
-        public CyraNia Logic { get; set; }
+        public Zennerio.Mobile.Logic.CyraNia Logic { get; set; }
 
         public Zennerio.Mobile.Api.Proxy.ICustomSerializer Serializer => _serializer;
 
@@ -158,12 +157,12 @@ namespace Cyrania
         {
             switch (value)
             {
-                case Zennerio.Mobile.Api.ReturnValues.ReturnLookups.UNABLE_TO_CONNECT:
+                case Zennerio.Mobile.Api.ReturnValues.ReturnLookups.NetworkIssue:
                     {
                         ShowNetworkIssueDialog(context, activity, killActivity);
                         break;
                     }
-                case Zennerio.Mobile.Api.ReturnValues.ReturnLookups.UNAUTHORIZED:
+                case Zennerio.Mobile.Api.ReturnValues.ReturnLookups.Unauthorized:
                     {
                         ShowUnauthorizedDialog(context, activity);
                         break;

@@ -13,15 +13,10 @@ using Android.Util;
 using Android.Views.InputMethods;
 using Android.Runtime;
 
-using Cyrania.Objects;
 
-using Zennerio.Mobile.Android;
 using Zennerio.Mobile.Objects;
-using Zennerio.Mobile.Objects.Event;
 using CyraNia.F.Services.Event;
-using F.Services.ViewModels;
 
-using CyraNia.F.Services.Messaging;
 
 namespace Cyrania
 {

@@ -2,8 +2,6 @@ namespace Cyrania
 {
     using System.Collections.Generic;
 
-    using Cyrania.Activities.Shared;
-
     using CyraNia.F.Services.Event;
 
     /// <summary>

@@ -9,12 +9,11 @@ using Android.Text.Method;
 using Android.Views;
 using Android.Views.Animations;
 using Android.Views.InputMethods;
-using Zennerio.Mobile.Api.LogicReturnValues;
 using Android.Widget;
 using Cyrania.Activities.Account;
 using Cyrania.Activities.Inventory;
 using Android.Runtime;
-using Zennerio.Mobile.Api.ReturnValues;
+using static Zennerio.Mobile.Api.ReturnValues;
 
 namespace Cyrania
 {
@@ -182,8 +181,8 @@ namespace Cyrania
                 // Both results mean the account is active on another device. Continue repeats the
                 // sign-in with force set to true, and the result of that second call is not
                 // checked.
-                case ReturnLookups.AlreadyLoggedIn:
-                case ReturnLookups.IndividualAlreadyLoggedIn:
+                case ReturnLookups.MobileIdExist:
+                case ReturnLookups.MobileIdMisMatch:
                     toast.SetMessage("You are already logged in on another device. Continuing will log you out of that device.");
                     toast.SetPositiveButton("Continue", (senders, args) =>
                     {
@@ -220,8 +219,8 @@ namespace Cyrania
                         toast.Show();
                     });
                     return;
-                case ReturnLookups.IndividualInactive:
-                case ReturnLookups.Inactive:
+                case ReturnLookups.AccountLockedOut:
+                case ReturnLookups.AuthenticationDisabled:
                     toast.SetCancelable(false);
                     toast.SetMessage("This account has been disabled. Please contact support");
                     toast.SetPositiveButton("Continue", (senders, args) =>
@@ -233,7 +232,7 @@ namespace Cyrania
                         toast.Show();
                     });
                     return;
-                case ReturnLookups.IncorrectLoginCredentials:
+                case ReturnLookups.LoginFailed:
                     toast.SetCancelable(false);
                     toast.SetMessage("Incorrect username or password");
                     toast.SetPositiveButton("Continue", (senders, args) =>
@@ -245,8 +244,7 @@ namespace Cyrania
                         toast.Show();
                     });
                     return;
-                // When "return" is set, this screen only finishes and no result is set, so the
-                // caller gets Canceled rather than Ok.
+                // When "return" is set, this screen hands Ok back to its caller and finishes.
                 case ReturnLookups.Success: // If we have passed all tests.. let's move on!
                     if (!Intent.GetBooleanExtra("return", false))
                     {
@@ -260,6 +258,10 @@ namespace Cyrania
                             if (!string.IsNullOrWhiteSpace(tab)) intent.PutExtra("tab", tab);
                         }
                         StartActivity(intent);
+                    }
+                    else
+                    {
+                        SetResult(Result.Ok);
                     }
                     Finish();
                     return;
@@ -298,7 +300,7 @@ namespace Cyrania
 				// An unknown email gets the same "request submitted" message as a success, so the
 				// reply does not reveal whether an account exists.
 				case ReturnLookups.Success: 
-				case ReturnLookups.IndividualEmailNotFound:
+				case ReturnLookups.EmailIsNotReg:
                     RunOnUiThread(() => RemoveErrorHighlight(_email));       // if everything validates, make sure there are no error highlights showing
                     RunOnUiThread(() => HideViewErrorMsg(_emailErrorMsg));
                     toast.SetCancelable(false);
@@ -309,7 +311,7 @@ namespace Cyrania
 					});
                     RunOnUiThread(() => { toast.Show(); });
 					break;
-                case ReturnLookups.IndividualAcountNotFound:
+                case ReturnLookups.DbNoRowsFound:
                     toast.SetCancelable(false);
                     toast.SetMessage(Resource.String.inbox_general_error);
                     toast.SetPositiveButton("OK", (eb, ef) =>

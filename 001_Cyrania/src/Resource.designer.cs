@@ -32,6 +32,12 @@ namespace Cyrania
 			// aapt resource value: 0x7f040003
 			public const int out_from_top = 2130968579;
 			
+			// aapt resource value: 0x7f040004
+			public const int slide_in_from_right = 2130968580;
+			
+			// aapt resource value: 0x7f040005
+			public const int slide_out_to_left = 2130968581;
+			
 			static Animation()
 			{
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -320,6 +326,9 @@ namespace Cyrania
 			
 			// aapt resource value: 0x7f080004
 			public const int white1 = 2131230724;
+			
+			// aapt resource value: 0x7f080025
+			public const int fs_orange01 = 2131230757;
 			
 			static Color()
 			{
@@ -643,6 +652,30 @@ namespace Cyrania
 			
 			// aapt resource value: 0x7f020061
 			public const int white_triangle_pt_up_droid = 2130837601;
+			
+			// aapt resource value: 0x7f020062
+			public const int input_background_error = 2130837602;
+			
+			// aapt resource value: 0x7f020063
+			public const int moreBtn = 2130837603;
+			
+			// aapt resource value: 0x7f020064
+			public const int asc_selector = 2130837604;
+			
+			// aapt resource value: 0x7f020065
+			public const int desc_selector = 2130837605;
+			
+			// aapt resource value: 0x7f020066
+			public const int ic_tabbar_vid_normal = 2130837606;
+			
+			// aapt resource value: 0x7f020067
+			public const int ic_tabbar_account_normal = 2130837607;
+			
+			// aapt resource value: 0x7f020068
+			public const int ic_tabbar_settings_normal = 2130837608;
+			
+			// aapt resource value: 0x7f020069
+			public const int ic_tabbar_more_normal = 2130837609;
 			
 			static Drawable()
 			{
@@ -1584,6 +1617,597 @@ namespace Cyrania
 			// aapt resource value: 0x7f0d0007
 			public const int yourticketsbutton = 2131558407;
 			
+			// aapt resource value: 0x7f0d0135
+			public const int btnTerms = 2131558709;
+			
+			// aapt resource value: 0x7f0d0136
+			public const int btnPrivacyPolicy = 2131558710;
+			
+			// aapt resource value: 0x7f0d0137
+			public const int textAbout = 2131558711;
+			
+			// aapt resource value: 0x7f0d0138
+			public const int twoStepText = 2131558712;
+			
+			// aapt resource value: 0x7f0d0139
+			public const int offerLabel = 2131558713;
+			
+			// aapt resource value: 0x7f0d013a
+			public const int evneTVenueName = 2131558714;
+			
+			// aapt resource value: 0x7f0d013b
+			public const int eventDateTime = 2131558715;
+			
+			// aapt resource value: 0x7f0d013c
+			public const int neighborhood = 2131558716;
+			
+			// aapt resource value: 0x7f0d013d
+			public const int section = 2131558717;
+			
+			// aapt resource value: 0x7f0d013e
+			public const int row = 2131558718;
+			
+			// aapt resource value: 0x7f0d013f
+			public const int tvSeats = 2131558719;
+			
+			// aapt resource value: 0x7f0d0140
+			public const int ticketSelectSeats = 2131558720;
+			
+			// aapt resource value: 0x7f0d0141
+			public const int seatslabel = 2131558721;
+			
+			// aapt resource value: 0x7f0d0142
+			public const int seatsSelectedLabel = 2131558722;
+			
+			// aapt resource value: 0x7f0d0143
+			public const int listingConfirm = 2131558723;
+			
+			// aapt resource value: 0x7f0d0144
+			public const int exchangeDone = 2131558724;
+			
+			// aapt resource value: 0x7f0d0145
+			public const int display_label = 2131558725;
+			
+			// aapt resource value: 0x7f0d0146
+			public const int txtDisplaycontent = 2131558726;
+			
+			// aapt resource value: 0x7f0d0147
+			public const int filterSectionListView = 2131558727;
+			
+			// aapt resource value: 0x7f0d0148
+			public const int sectionFilterListItemTv = 2131558728;
+			
+			// aapt resource value: 0x7f0d0149
+			public const int useremail = 2131558729;
+			
+			// aapt resource value: 0x7f0d014a
+			public const int emailerror = 2131558730;
+			
+			// aapt resource value: 0x7f0d014b
+			public const int userpassword = 2131558731;
+			
+			// aapt resource value: 0x7f0d014c
+			public const int pwderror = 2131558732;
+			
+			// aapt resource value: 0x7f0d014d
+			public const int loginbtn = 2131558733;
+			
+			// aapt resource value: 0x7f0d014e
+			public const int createnewaccountbtn = 2131558734;
+			
+			// aapt resource value: 0x7f0d014f
+			public const int losepasswordbtn = 2131558735;
+			
+			// aapt resource value: 0x7f0d0150
+			public const int eventTitleEventView = 2131558736;
+			
+			// aapt resource value: 0x7f0d0151
+			public const int eventDateEventView = 2131558737;
+			
+			// aapt resource value: 0x7f0d0152
+			public const int eventVenueView = 2131558738;
+			
+			// aapt resource value: 0x7f0d0153
+			public const int seatLocatorListView = 2131558739;
+			
+			// aapt resource value: 0x7f0d0154
+			public const int sectionSeatLocatorListItem = 2131558740;
+			
+			// aapt resource value: 0x7f0d0155
+			public const int tvExternalSeatInfo = 2131558741;
+			
+			// aapt resource value: 0x7f0d0156
+			public const int btnDeleteMobileId = 2131558742;
+			
+			// aapt resource value: 0x7f0d0157
+			public const int btnAboutCyraNia = 2131558743;
+			
+			// aapt resource value: 0x7f0d0158
+			public const int txtFirstname = 2131558744;
+			
+			// aapt resource value: 0x7f0d0159
+			public const int txtEmail = 2131558745;
+			
+			// aapt resource value: 0x7f0d015a
+			public const int continueButton = 2131558746;
+			
+			// aapt resource value: 0x7f0d015b
+			public const int cellEditText = 2131558747;
+			
+			// aapt resource value: 0x7f0d015c
+			public const int countrySpinner = 2131558748;
+			
+			// aapt resource value: 0x7f0d015d
+			public const int cellVerificationSpinner = 2131558749;
+			
+			// aapt resource value: 0x7f0d015e
+			public const int btnTermsandCondition = 2131558750;
+			
+			// aapt resource value: 0x7f0d015f
+			public const int chkIagree = 2131558751;
+			
+			// aapt resource value: 0x7f0d0160
+			public const int btnAccept = 2131558752;
+			
+			// aapt resource value: 0x7f0d0161
+			public const int activationEditText = 2131558753;
+			
+			// aapt resource value: 0x7f0d0162
+			public const int resendButton = 2131558754;
+			
+			// aapt resource value: 0x7f0d0163
+			public const int welcomeloginbtn = 2131558755;
+			
+			// aapt resource value: 0x7f0d0164
+			public const int tvDisplayName = 2131558756;
+			
+			// aapt resource value: 0x7f0d0165
+			public const int tvAPIServerURL = 2131558757;
+			
+			// aapt resource value: 0x7f0d0166
+			public const int tvCyraNiaURL = 2131558758;
+			
+			// aapt resource value: 0x7f0d0167
+			public const int ViewHolder = 2131558759;
+			
+			// aapt resource value: 0x7f0d0168
+			public const int ItemImage = 2131558760;
+			
+			// aapt resource value: 0x7f0d0169
+			public const int venueLocation = 2131558761;
+			
+			// aapt resource value: 0x7f0d016a
+			public const int price = 2131558762;
+			
+			// aapt resource value: 0x7f0d016b
+			public const int inventory = 2131558763;
+			
+			// aapt resource value: 0x7f0d016c
+			public const int RetractButton = 2131558764;
+			
+			// aapt resource value: 0x7f0d016d
+			public const int AcceptButton = 2131558765;
+			
+			// aapt resource value: 0x7f0d016e
+			public const int TVEventTitle = 2131558766;
+			
+			// aapt resource value: 0x7f0d016f
+			public const int TVEventDate = 2131558767;
+			
+			// aapt resource value: 0x7f0d0170
+			public const int TVNeighborhood = 2131558768;
+			
+			// aapt resource value: 0x7f0d0171
+			public const int TVRow = 2131558769;
+			
+			// aapt resource value: 0x7f0d0172
+			public const int TVSection = 2131558770;
+			
+			// aapt resource value: 0x7f0d0173
+			public const int TVSeat = 2131558771;
+			
+			// aapt resource value: 0x7f0d0174
+			public const int TVHighestBid = 2131558772;
+			
+			// aapt resource value: 0x7f0d0175
+			public const int TVAskPrice = 2131558773;
+			
+			// aapt resource value: 0x7f0d0176
+			public const int BackgroundContainer = 2131558774;
+			
+			// aapt resource value: 0x7f0d0177
+			public const int ivEventSold = 2131558775;
+			
+			// aapt resource value: 0x7f0d0178
+			public const int ivEventTransfered = 2131558776;
+			
+			// aapt resource value: 0x7f0d0179
+			public const int tvTicketEventName = 2131558777;
+			
+			// aapt resource value: 0x7f0d017a
+			public const int tvTicketEventDateTime = 2131558778;
+			
+			// aapt resource value: 0x7f0d017b
+			public const int tvEventTicketNeighborhood = 2131558779;
+			
+			// aapt resource value: 0x7f0d017c
+			public const int tvTicketEventVenueName = 2131558780;
+			
+			// aapt resource value: 0x7f0d017d
+			public const int tvTicketRowInfo = 2131558781;
+			
+			// aapt resource value: 0x7f0d017e
+			public const int tvTicketSectionInfo = 2131558782;
+			
+			// aapt resource value: 0x7f0d017f
+			public const int tvTicketSeatInfo = 2131558783;
+			
+			// aapt resource value: 0x7f0d0180
+			public const int saleBtnholder = 2131558784;
+			
+			// aapt resource value: 0x7f0d0181
+			public const int transferBtnholder = 2131558785;
+			
+			// aapt resource value: 0x7f0d0182
+			public const int ViewTrackViewTransfer = 2131558786;
+			
+			// aapt resource value: 0x7f0d0183
+			public const int RecallButton = 2131558787;
+			
+			// aapt resource value: 0x7f0d0184
+			public const int TVTransferRecipient = 2131558788;
+			
+			// aapt resource value: 0x7f0d0185
+			public const int ActiveListings = 2131558789;
+			
+			// aapt resource value: 0x7f0d0186
+			public const int PurchaseHistory = 2131558790;
+			
+			// aapt resource value: 0x7f0d0187
+			public const int MyListings = 2131558791;
+			
+			// aapt resource value: 0x7f0d0188
+			public const int TransferHistory = 2131558792;
+			
+			// aapt resource value: 0x7f0d0189
+			public const int EmailTextView = 2131558793;
+			
+			// aapt resource value: 0x7f0d018a
+			public const int MobileIdInfoButton = 2131558794;
+			
+			// aapt resource value: 0x7f0d018b
+			public const int activity_mobileid_finetuning_link = 2131558795;
+			
+			// aapt resource value: 0x7f0d018c
+			public const int NextBarcodeEvent = 2131558796;
+			
+			// aapt resource value: 0x7f0d018d
+			public const int NextBarcodeEventDescription = 2131558797;
+			
+			// aapt resource value: 0x7f0d018e
+			public const int LabelEventDateTime = 2131558798;
+			
+			// aapt resource value: 0x7f0d018f
+			public const int LabelEventVenue = 2131558799;
+			
+			// aapt resource value: 0x7f0d0190
+			public const int MoreButton = 2131558800;
+			
+			// aapt resource value: 0x7f0d0191
+			public const int MobileIdFlipper = 2131558801;
+			
+			// aapt resource value: 0x7f0d0192
+			public const int Mobile_Id_Type_IdTextView = 2131558802;
+			
+			// aapt resource value: 0x7f0d0193
+			public const int Mobile_Id_Event_EventTextView = 2131558803;
+			
+			// aapt resource value: 0x7f0d0194
+			public const int Mobile_Id_EventDateTextView = 2131558804;
+			
+			// aapt resource value: 0x7f0d0195
+			public const int Mobile_Id_EventVenueTextView = 2131558805;
+			
+			// aapt resource value: 0x7f0d0196
+			public const int Mobile_Id_SeatsTextView = 2131558806;
+			
+			// aapt resource value: 0x7f0d0197
+			public const int txt_event_name = 2131558807;
+			
+			// aapt resource value: 0x7f0d0198
+			public const int txt_event_venue = 2131558808;
+			
+			// aapt resource value: 0x7f0d0199
+			public const int txt_event_datetime = 2131558809;
+			
+			// aapt resource value: 0x7f0d019a
+			public const int txt_neighborhood = 2131558810;
+			
+			// aapt resource value: 0x7f0d019b
+			public const int txt_section = 2131558811;
+			
+			// aapt resource value: 0x7f0d019c
+			public const int txt_row = 2131558812;
+			
+			// aapt resource value: 0x7f0d019d
+			public const int txt_seat = 2131558813;
+			
+			// aapt resource value: 0x7f0d019e
+			public const int txt_price_each = 2131558814;
+			
+			// aapt resource value: 0x7f0d019f
+			public const int txt_number = 2131558815;
+			
+			// aapt resource value: 0x7f0d01a0
+			public const int txt_price_total = 2131558816;
+			
+			// aapt resource value: 0x7f0d01a1
+			public const int table_row_admission_tax = 2131558817;
+			
+			// aapt resource value: 0x7f0d01a2
+			public const int table_row_sales = 2131558818;
+			
+			// aapt resource value: 0x7f0d01a3
+			public const int txt_fee_connection = 2131558819;
+			
+			// aapt resource value: 0x7f0d01a4
+			public const int txt_fee_sales = 2131558820;
+			
+			// aapt resource value: 0x7f0d01a5
+			public const int txt_fee_admission = 2131558821;
+			
+			// aapt resource value: 0x7f0d01a6
+			public const int txt_you_get = 2131558822;
+			
+			// aapt resource value: 0x7f0d01a7
+			public const int txt_expiry_time = 2131558823;
+			
+			// aapt resource value: 0x7f0d01a8
+			public const int txt_expiry_notes = 2131558824;
+			
+			// aapt resource value: 0x7f0d01a9
+			public const int txt_bid_notification = 2131558825;
+			
+			// aapt resource value: 0x7f0d01aa
+			public const int btn_confirm_sell = 2131558826;
+			
+			// aapt resource value: 0x7f0d01ab
+			public const int txt_is_split_required = 2131558827;
+			
+			// aapt resource value: 0x7f0d01ac
+			public const int txt_split_format = 2131558828;
+			
+			// aapt resource value: 0x7f0d01ad
+			public const int txt_total_fee = 2131558829;
+			
+			// aapt resource value: 0x7f0d01ae
+			public const int txt_name = 2131558830;
+			
+			// aapt resource value: 0x7f0d01af
+			public const int txt_email = 2131558831;
+			
+			// aapt resource value: 0x7f0d01b0
+			public const int txt_message = 2131558832;
+			
+			// aapt resource value: 0x7f0d01b1
+			public const int txt_transfer_fee = 2131558833;
+			
+			// aapt resource value: 0x7f0d01b2
+			public const int txt_tax_on_fee = 2131558834;
+			
+			// aapt resource value: 0x7f0d01b3
+			public const int spn_payment_method = 2131558835;
+			
+			// aapt resource value: 0x7f0d01b4
+			public const int btn_confirm_transfer = 2131558836;
+			
+			// aapt resource value: 0x7f0d01b5
+			public const int registersubmit = 2131558837;
+			
+			// aapt resource value: 0x7f0d01b6
+			public const int inventory_event_name = 2131558838;
+			
+			// aapt resource value: 0x7f0d01b7
+			public const int inventory_event_venue = 2131558839;
+			
+			// aapt resource value: 0x7f0d01b8
+			public const int inventory_event_date = 2131558840;
+			
+			// aapt resource value: 0x7f0d01b9
+			public const int inventory_event_neighborhood = 2131558841;
+			
+			// aapt resource value: 0x7f0d01ba
+			public const int inventory_event_section = 2131558842;
+			
+			// aapt resource value: 0x7f0d01bb
+			public const int inventory_event_row = 2131558843;
+			
+			// aapt resource value: 0x7f0d01bc
+			public const int recentTransferSpinner = 2131558844;
+			
+			// aapt resource value: 0x7f0d01bd
+			public const int MyContactsLookupBtn = 2131558845;
+			
+			// aapt resource value: 0x7f0d01be
+			public const int displayseats = 2131558846;
+			
+			// aapt resource value: 0x7f0d01bf
+			public const int previewBtn = 2131558847;
+			
+			// aapt resource value: 0x7f0d01c0
+			public const int AboutCyraNia = 2131558848;
+			
+			// aapt resource value: 0x7f0d01c1
+			public const int ContactUs = 2131558849;
+			
+			// aapt resource value: 0x7f0d01c2
+			public const int filterSectionText = 2131558850;
+			
+			// aapt resource value: 0x7f0d01c3
+			public const int filterSectionSpinner = 2131558851;
+			
+			// aapt resource value: 0x7f0d01c4
+			public const int eventName = 2131558852;
+			
+			// aapt resource value: 0x7f0d01c5
+			public const int neighborhoodcol = 2131558853;
+			
+			// aapt resource value: 0x7f0d01c6
+			public const int sectioncol = 2131558854;
+			
+			// aapt resource value: 0x7f0d01c7
+			public const int availcol = 2131558855;
+			
+			// aapt resource value: 0x7f0d01c8
+			public const int rowcol = 2131558856;
+			
+			// aapt resource value: 0x7f0d01c9
+			public const int pricecol = 2131558857;
+			
+			// aapt resource value: 0x7f0d01ca
+			public const int bmap = 2131558858;
+			
+			// aapt resource value: 0x7f0d01cb
+			public const int lowprice = 2131558859;
+			
+			// aapt resource value: 0x7f0d01cc
+			public const int highprice = 2131558860;
+			
+			// aapt resource value: 0x7f0d01cd
+			public const int priceseek = 2131558861;
+			
+			// aapt resource value: 0x7f0d01ce
+			public const int ticketquantityspinner = 2131558862;
+			
+			// aapt resource value: 0x7f0d01cf
+			public const int EventConfirmPurchaseName = 2131558863;
+			
+			// aapt resource value: 0x7f0d01d0
+			public const int EventConfirmPurchaseVenue = 2131558864;
+			
+			// aapt resource value: 0x7f0d01d1
+			public const int EventConfirmPurchaseDate = 2131558865;
+			
+			// aapt resource value: 0x7f0d01d2
+			public const int EventConfirmPurchaseNeighborhood = 2131558866;
+			
+			// aapt resource value: 0x7f0d01d3
+			public const int EventConfirmPurchaseSection = 2131558867;
+			
+			// aapt resource value: 0x7f0d01d4
+			public const int EventConfirmPurchaseRow = 2131558868;
+			
+			// aapt resource value: 0x7f0d01d5
+			public const int EventConfirmPurchasePrice = 2131558869;
+			
+			// aapt resource value: 0x7f0d01d6
+			public const int EventConfirmPurchaseQuantityVal = 2131558870;
+			
+			// aapt resource value: 0x7f0d01d7
+			public const int EventConfirmPurchasesubtotal = 2131558871;
+			
+			// aapt resource value: 0x7f0d01d8
+			public const int EventConfirmPurchaseFee = 2131558872;
+			
+			// aapt resource value: 0x7f0d01d9
+			public const int EventConfirmPurchaseSalesTax = 2131558873;
+			
+			// aapt resource value: 0x7f0d01da
+			public const int EventConfirmPurchaseSalesTaxOnTicket = 2131558874;
+			
+			// aapt resource value: 0x7f0d01db
+			public const int EventConfirmPurchaseTotalCharges = 2131558875;
+			
+			// aapt resource value: 0x7f0d01dc
+			public const int EventConfirmPurchasePayment = 2131558876;
+			
+			// aapt resource value: 0x7f0d01dd
+			public const int EventConfirmPurchaseBtn = 2131558877;
+			
+			// aapt resource value: 0x7f0d01de
+			public const int EventConfirmPurchaseCVVGroup = 2131558878;
+			
+			// aapt resource value: 0x7f0d01df
+			public const int EventConfirmPurchaseCVV = 2131558879;
+			
+			// aapt resource value: 0x7f0d01e0
+			public const int eventlist_sportsperformance_btn = 2131558880;
+			
+			// aapt resource value: 0x7f0d01e1
+			public const int location_text = 2131558881;
+			
+			// aapt resource value: 0x7f0d01e2
+			public const int purchase_event_title_text = 2131558882;
+			
+			// aapt resource value: 0x7f0d01e3
+			public const int purchase_event_venue_text = 2131558883;
+			
+			// aapt resource value: 0x7f0d01e4
+			public const int purchase_event_date_text = 2131558884;
+			
+			// aapt resource value: 0x7f0d01e5
+			public const int purchase_purchaseQuantityListings_spinner = 2131558885;
+			
+			// aapt resource value: 0x7f0d01e6
+			public const int purchase_neighborhood_text = 2131558886;
+			
+			// aapt resource value: 0x7f0d01e7
+			public const int purchase_section_text = 2131558887;
+			
+			// aapt resource value: 0x7f0d01e8
+			public const int purchase_row_text = 2131558888;
+			
+			// aapt resource value: 0x7f0d01e9
+			public const int purchase_seats_text = 2131558889;
+			
+			// aapt resource value: 0x7f0d01ea
+			public const int purchase_quantityavailable_text = 2131558890;
+			
+			// aapt resource value: 0x7f0d01eb
+			public const int purchase_askingprice_text = 2131558891;
+			
+			// aapt resource value: 0x7f0d01ec
+			public const int purchase_offerexpires_text = 2131558892;
+			
+			// aapt resource value: 0x7f0d01ed
+			public const int purchase_sellernotes_text = 2131558893;
+			
+			// aapt resource value: 0x7f0d01ee
+			public const int purchase_map_btn = 2131558894;
+			
+			// aapt resource value: 0x7f0d01ef
+			public const int purchase_continue_btn = 2131558895;
+			
+			// aapt resource value: 0x7f0d01f0
+			public const int purchase_listing_detail_text = 2131558896;
+			
+			// aapt resource value: 0x7f0d01f1
+			public const int purchase_listing_price_text = 2131558897;
+			
+			// aapt resource value: 0x7f0d01f2
+			public const int purchase_listing_quantity_text = 2131558898;
+			
+			// aapt resource value: 0x7f0d01f3
+			public const int purchase_listing_type_text = 2131558899;
+			
+			// aapt resource value: 0x7f0d01f4
+			public const int purchase_listing_stock_text = 2131558900;
+			
+			// aapt resource value: 0x7f0d01f5
+			public const int mobileid = 2131558901;
+			
+			// aapt resource value: 0x7f0d01f6
+			public const int buy = 2131558902;
+			
+			// aapt resource value: 0x7f0d01f7
+			public const int account = 2131558903;
+			
+			// aapt resource value: 0x7f0d01f8
+			public const int settings = 2131558904;
+			
+			// aapt resource value: 0x7f0d01f9
+			public const int more = 2131558905;
+			
 			static Id()
 			{
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -1599,6 +2223,9 @@ namespace Cyrania
 			
 			// aapt resource value: 0x7f0a0000
 			public const int terms_version = 2131361792;
+			
+			// aapt resource value: 0x7f0a0001
+			public const int CurrentTChttpsTermsVersion = 2131361793;
 			
 			static Integer()
 			{
@@ -1799,6 +2426,123 @@ namespace Cyrania
 			// aapt resource value: 0x7f03003d
 			public const int zxingscannerfragmentlayout = 2130903101;
 			
+			// aapt resource value: 0x7f03003e
+			public const int activity_about = 2130903102;
+			
+			// aapt resource value: 0x7f03003f
+			public const int gktSplash = 2130903103;
+			
+			// aapt resource value: 0x7f030040
+			public const int ExchangeLayout = 2130903104;
+			
+			// aapt resource value: 0x7f030041
+			public const int ExchangeConfirmationLayout = 2130903105;
+			
+			// aapt resource value: 0x7f030042
+			public const int activity_display = 2130903106;
+			
+			// aapt resource value: 0x7f030043
+			public const int FilterSectionLayout = 2130903107;
+			
+			// aapt resource value: 0x7f030044
+			public const int SectionFilterListItem = 2130903108;
+			
+			// aapt resource value: 0x7f030045
+			public const int LoginPage = 2130903109;
+			
+			// aapt resource value: 0x7f030046
+			public const int SeatLocatorListLayout = 2130903110;
+			
+			// aapt resource value: 0x7f030047
+			public const int SeatLocatorListItem = 2130903111;
+			
+			// aapt resource value: 0x7f030048
+			public const int activity_settings = 2130903112;
+			
+			// aapt resource value: 0x7f030049
+			public const int TeleSignLayout = 2130903113;
+			
+			// aapt resource value: 0x7f03004a
+			public const int activity_TermsConditions = 2130903114;
+			
+			// aapt resource value: 0x7f03004b
+			public const int VerificationLayout = 2130903115;
+			
+			// aapt resource value: 0x7f03004c
+			public const int activity_welcome = 2130903116;
+			
+			// aapt resource value: 0x7f03004d
+			public const int TextViewItem = 2130903117;
+			
+			// aapt resource value: 0x7f03004e
+			public const int event_adapter_view = 2130903118;
+			
+			// aapt resource value: 0x7f03004f
+			public const int my_offer_listing_adapter_view = 2130903119;
+			
+			// aapt resource value: 0x7f030050
+			public const int ticket_info_adapter_view = 2130903120;
+			
+			// aapt resource value: 0x7f030051
+			public const int transfer_ticket_adapter_view = 2130903121;
+			
+			// aapt resource value: 0x7f030052
+			public const int AccountView = 2130903122;
+			
+			// aapt resource value: 0x7f030053
+			public const int MobileId = 2130903123;
+			
+			// aapt resource value: 0x7f030054
+			public const int MobileIdItem = 2130903124;
+			
+			// aapt resource value: 0x7f030055
+			public const int activity_list = 2130903125;
+			
+			// aapt resource value: 0x7f030056
+			public const int activity_listview = 2130903126;
+			
+			// aapt resource value: 0x7f030057
+			public const int activity_list_tickets = 2130903127;
+			
+			// aapt resource value: 0x7f030058
+			public const int activity_preview_sale = 2130903128;
+			
+			// aapt resource value: 0x7f030059
+			public const int activity_preview_transfer = 2130903129;
+			
+			// aapt resource value: 0x7f03005a
+			public const int registeraccount = 2130903130;
+			
+			// aapt resource value: 0x7f03005b
+			public const int transferticket = 2130903131;
+			
+			// aapt resource value: 0x7f03005c
+			public const int MoreView = 2130903132;
+			
+			// aapt resource value: 0x7f03005d
+			public const int List = 2130903133;
+			
+			// aapt resource value: 0x7f03005e
+			public const int Inventory_available_tickets = 2130903134;
+			
+			// aapt resource value: 0x7f03005f
+			public const int confirm_purchase = 2130903135;
+			
+			// aapt resource value: 0x7f030060
+			public const int EventList = 2130903136;
+			
+			// aapt resource value: 0x7f030061
+			public const int Home = 2130903137;
+			
+			// aapt resource value: 0x7f030062
+			public const int Purchase = 2130903138;
+			
+			// aapt resource value: 0x7f030063
+			public const int ListItemListing = 2130903139;
+			
+			// aapt resource value: 0x7f030064
+			public const int MenuLayout = 2130903140;
+			
 			static Layout()
 			{
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -1814,6 +2558,9 @@ namespace Cyrania
 			
 			// aapt resource value: 0x7f050000
 			public const int sha_ping = 2131034112;
+			
+			// aapt resource value: 0x7f050001
+			public const int mvp = 2131034113;
 			
 			static Raw()
 			{
@@ -2092,6 +2839,120 @@ namespace Cyrania
 			// aapt resource value: 0x7f070045
 			public const int whichSeatsToSell = 2131165253;
 			
+			// aapt resource value: 0x7f070058
+			public const int termsandconditions = 2131165272;
+			
+			// aapt resource value: 0x7f070059
+			public const int privacypolicy = 2131165273;
+			
+			// aapt resource value: 0x7f07005a
+			public const int row = 2131165274;
+			
+			// aapt resource value: 0x7f07005b
+			public const int verification_error_username = 2131165275;
+			
+			// aapt resource value: 0x7f07005c
+			public const int verification_error_password = 2131165276;
+			
+			// aapt resource value: 0x7f07005d
+			public const int inbox_password_request_submitted = 2131165277;
+			
+			// aapt resource value: 0x7f07005e
+			public const int inbox_general_error = 2131165278;
+			
+			// aapt resource value: 0x7f07005f
+			public const int termsandconditionsnotagreed = 2131165279;
+			
+			// aapt resource value: 0x7f070060
+			public const int FlipToRedeemDescription = 2131165280;
+			
+			// aapt resource value: 0x7f070061
+			public const int learnmore_mobileid_link = 2131165281;
+			
+			// aapt resource value: 0x7f070062
+			public const int NoNextEvents = 2131165282;
+			
+			// aapt resource value: 0x7f070063
+			public const int BarcodeId = 2131165283;
+			
+			// aapt resource value: 0x7f070064
+			public const int InvalidBarcodeId = 2131165284;
+			
+			// aapt resource value: 0x7f070065
+			public const int GuestListBarcode = 2131165285;
+			
+			// aapt resource value: 0x7f070066
+			public const int NextEventsError = 2131165286;
+			
+			// aapt resource value: 0x7f070067
+			public const int txt_header_name_active_ticket = 2131165287;
+			
+			// aapt resource value: 0x7f070068
+			public const int txt_header_name_ticket_list = 2131165288;
+			
+			// aapt resource value: 0x7f070069
+			public const int txt_neighborhood = 2131165289;
+			
+			// aapt resource value: 0x7f07006a
+			public const int txt_section = 2131165290;
+			
+			// aapt resource value: 0x7f07006b
+			public const int txt_row = 2131165291;
+			
+			// aapt resource value: 0x7f07006c
+			public const int txt_seat = 2131165292;
+			
+			// aapt resource value: 0x7f07006d
+			public const int txt_seat_ga = 2131165293;
+			
+			// aapt resource value: 0x7f07006e
+			public const int mobileidsetuprequired = 2131165294;
+			
+			// aapt resource value: 0x7f07006f
+			public const int registerinvalidname = 2131165295;
+			
+			// aapt resource value: 0x7f070070
+			public const int registeremailinvalid = 2131165296;
+			
+			// aapt resource value: 0x7f070071
+			public const int HomeDialogNo = 2131165297;
+			
+			// aapt resource value: 0x7f070072
+			public const int AddAnEventCreditCard = 2131165298;
+			
+			// aapt resource value: 0x7f070073
+			public const int ConfirmPurchaseChangesMessage = 2131165299;
+			
+			// aapt resource value: 0x7f070074
+			public const int ConfirmPurchaseChangesTitle = 2131165300;
+			
+			// aapt resource value: 0x7f070075
+			public const int ConfirmPurchaseTicketsNoLongerAvailable = 2131165301;
+			
+			// aapt resource value: 0x7f070076
+			public const int Browse_Category_Sports = 2131165302;
+			
+			// aapt resource value: 0x7f070077
+			public const int Browse_Category_Performance = 2131165303;
+			
+			// aapt resource value: 0x7f070078
+			public const int Dialog_Login_Message = 2131165304;
+			
+			// aapt resource value: 0x7f070079
+			public const int invalidCardType = 2131165305;
+			
+			// aapt resource value: 0x7f07007a
+			public const int invalidCardNumber = 2131165306;
+			
+			// aapt resource value: 0x7f07007b
+			public const int invalidCardExpired = 2131165307;
+			
+			// aapt resource value: 0x7f07007c
+			public const int invalidSecurityCode = 2131165308;
+			
+			// aapt resource value: 0x7f07007d
+			public const int invalidBillingAddress = 2131165309;
+			
 			static String()
 			{
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -2134,6 +2995,21 @@ namespace Cyrania
 			
 			// aapt resource value: 0x7f0c0004
 			public const int TextViewTableValue = 2131492868;
+			
+			// aapt resource value: 0x7f0c000a
+			public const int HGKTTheme = 2131492874;
+			
+			// aapt resource value: 0x7f0c000b
+			public const int DialogTheme = 2131492875;
+			
+			// aapt resource value: 0x7f0c000c
+			public const int MobileId_EventText = 2131492876;
+			
+			// aapt resource value: 0x7f0c000d
+			public const int MobileId_EventDateTimeText = 2131492877;
+			
+			// aapt resource value: 0x7f0c000e
+			public const int MobileId_VenueText = 2131492878;
 			
 			static Style()
 			{
@@ -2299,6 +3175,42 @@ namespace Cyrania
 			
 			// aapt resource value: 1
 			public const int VenueView_collapsible = 1;
+			
+			// aapt resource value: 0
+			public const int SegmentedButton_title0 = 0;
+			
+			// aapt resource value: 1
+			public const int SegmentedButton_title1 = 1;
+			
+			// aapt resource value: 2
+			public const int SegmentedButton_colorOnStart = 2;
+			
+			// aapt resource value: 3
+			public const int SegmentedButton_colorOnEnd = 3;
+			
+			// aapt resource value: 4
+			public const int SegmentedButton_colorOffStart = 4;
+			
+			// aapt resource value: 5
+			public const int SegmentedButton_colorOffEnd = 5;
+			
+			// aapt resource value: 8
+			public const int SegmentedButton_colorStroke = 8;
+			
+			// aapt resource value: 7
+			public const int SegmentedButton_colorSelectedEnd = 7;
+			
+			// aapt resource value: 6
+			public const int SegmentedButton_colorSelectedStart = 6;
+			
+			// aapt resource value: 11
+			public const int SegmentedButton_textStyleOn = 11;
+			
+			// aapt resource value: 13
+			public const int SegmentedButton_buttonPaddingTop = 13;
+			
+			// aapt resource value: 14
+			public const int SegmentedButton_buttonPaddingBottom = 14;
 			
 			static Styleable()
 			{

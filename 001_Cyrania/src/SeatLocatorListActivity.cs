@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Linq;
 using Android.App;
@@ -5,7 +6,6 @@ using Android.Content.PM;
 using Android.OS;
 using Android.Views;
 using Android.Widget;
-using F.Services.ViewModels;
 using Cyrania;
 using CyraNia.F.Services.Event;
 using CyraniaActivity = Cyrania.CyraniaActivity;

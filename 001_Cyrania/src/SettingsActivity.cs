@@ -6,12 +6,9 @@ using Android.Media;
 using Android.OS;
 using Android.Views;
 using Android.Widget;
-using Zennerio.Mobile.Api.Comparers;
-using Zennerio.Mobile.Api.ReturnValues;
-using Cyrania.Activities.Inventory.Models;
+using static Zennerio.Mobile.Api.ReturnValues;
 using Cyrania.Activities.Inventory;
 using Android.Util;
-using Zennerio.Mobile.Api.Models;
 
 namespace Cyrania
 {

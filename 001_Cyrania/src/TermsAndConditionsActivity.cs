@@ -76,7 +76,7 @@ namespace Cyrania
 			}
 			else
 			{
-				int termsVersion = Resources.GetInteger(Resource.Integer.termsVersion);
+				int termsVersion = Resources.GetInteger(Resource.Integer.CurrentTChttpsTermsVersion);
 				ISharedPreferences mPreferences = GetSharedPreferences("FlashPreferences",
 					FileCreationMode.Private);
 				if (mPreferences != null)

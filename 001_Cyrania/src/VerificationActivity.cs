@@ -116,7 +116,7 @@ namespace Cyrania
                     if (verifyResponse != null)
                     {
                         // Only a SUCCESS state counts; any other state shows the error.
-                        if (verifyResponse.VerifyInfo.CodeState == CodeState.SUCCESS)
+                        if (verifyResponse.VerifyInfo.CodeState == CodeState.Valid)
                         {
                             var prefs = this.GetSharedPreferences("FlashPreferences", 0);
 

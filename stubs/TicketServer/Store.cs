@@ -397,13 +397,15 @@ namespace TicketServer
             };
         }
 
-        List<Ticket> OwnTradeable(long memberId, IEnumerable<long> ids, RL code, string what)
+        /// <summary>The member's tradeable tickets of a future event; listedToo also takes tickets on one of
+        /// the member's listings (a seller's fee quote for a bid on the listing).</summary>
+        List<Ticket> OwnTradeable(long memberId, IEnumerable<long> ids, RL code, string what, bool listedToo = false)
         {
             var tickets = new List<Ticket>();
             foreach (var id in ids.Distinct())
             {
                 var t = Tickets.FirstOrDefault(x => x.Id == id);
-                if (t == null || t.Owner != memberId || t.State != (byte)TicketState.Tradeable || Event(t.Event).Start <= DateTime.Now)
+                if (t == null || t.Owner != memberId || (t.State != (byte)TicketState.Tradeable && !(listedToo && t.State == (byte)TicketState.Listed)) || Event(t.Event).Start <= DateTime.Now)
                     throw new ApiError(code, "Ticket " + id + " cannot be " + what + ".");
                 tickets.Add(t);
             }
@@ -416,7 +418,7 @@ namespace TicketServer
         {
             Member(memberId);
             if (pricePerTicket <= 0) throw new ApiError(RL.InvalidTicketPrice, "The price must be greater than zero.");
-            var tickets = OwnTradeable(memberId, ticketIds, RL.TicketsNotTradeable, "sold");
+            var tickets = OwnTradeable(memberId, ticketIds, RL.TicketsNotTradeable, "sold", true);
             decimal price = pricePerTicket * tickets.Count, fee = Cents(price * SellerFeeRate);
             return new FeeCalculationsResponse
             {

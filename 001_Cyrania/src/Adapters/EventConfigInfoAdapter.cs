@@ -12,11 +12,7 @@ using Android.Runtime;
 using Android.Util;
 using Android.Views;
 using Android.Widget;
-using Cyrania.Activities.Map;
 using CyraNia.F.Services.Event;
-using Zennerio.Mobile.Logic.Extensions;
-using Zennerio.Mobile.Logic.Logic;
-using Zennerio.Mobile.Logic.Serializer;
 
 
 namespace Cyrania.Adapters

@@ -10,13 +10,10 @@ using Android.Views;
 using Android.Widget;
 using Android.Views.Animations;
 using Cyrania.Activities.Account;
-using Cyrania.Helpers;
+using static Cyrania.Helpers;
 using CyraNia.F.Services.Event;
-using Zennerio.Mobile.Api.ReturnValues;
-using Zennerio.Mobile.Logic.Extensions;
+using static Zennerio.Mobile.Api.ReturnValues;
 using System.Threading.Tasks;
-using Zennerio.Mobile.Logic.Logic;
-using Zennerio.Mobile.Logic.Serializer;
 
 namespace Cyrania.Adapters
 {
@@ -199,7 +196,7 @@ namespace Cyrania.Adapters
             if (listing != null)
             {
                 var app = _context.Application as CyraniaApp;
-                var intent = new Intent(_context, typeof(Cyrania.Activities.Account.BidDetailActivity));
+                var intent = new Intent(_context, typeof(global::Cyrania.Activities.Account.BidDetailActivity));
                 
                 // If the application is not a CyraniaApp, the intent goes out without the listing
                 // extra.
@@ -225,7 +222,7 @@ namespace Cyrania.Adapters
                 {
                     var response = app.Logic.RetractListing(offerListingId.Value);
 
-                    if (response == ReturnLookups.Ok)
+                    if (response == ReturnLookups.Success)
                     {
                         app.ShowToast(_context, "You have successfully retracted your offer");
                         if (RefreshRequired != null) RefreshRequired(this, null);

@@ -10,12 +10,9 @@ using Android.Views;
 using Android.Views.Animations;
 using Android.Widget;
 using Cyrania.Activities.Account;
-using Cyrania.Helpers;
+using static Cyrania.Helpers;
 using CyraNia.F.Services.Event;
 using System.Threading.Tasks;
-using Zennerio.Mobile.Logic.Extensions;
-using Zennerio.Mobile.Logic.Logic;
-using Zennerio.Mobile.Logic.Serializer;
 
 namespace Cyrania.Adapters
 {

@@ -8,14 +8,11 @@ using Android.Graphics;
 using Android.Graphics.Drawables;
 using Android.Views;
 using Android.Widget;
-using Cyrania.Helpers;
+using static Cyrania.Helpers;
 using CyraNia.F.Services.Event;
 using CyraNia.F.Services.Transfer;
-using Zennerio.Mobile.Api.ReturnValues;
-using Zennerio.Mobile.Logic.Extensions;
+using static Zennerio.Mobile.Api.ReturnValues;
 using System.Threading.Tasks;
-using Zennerio.Mobile.Logic.Logic;
-using Zennerio.Mobile.Logic.Serializer;
 
 
 
@@ -145,7 +142,7 @@ namespace Cyrania.Adapters
                 {
                     var response = app.Logic.RecallPendingTransfer(transferId);
 
-                    if (response == ReturnLookups.Ok)
+                    if (response == ReturnLookups.Success)
                     {
                         if (RefreshRequired != null) RefreshRequired(this, null);
                     }

@@ -130,6 +130,14 @@ namespace CyraNia.F.Services.Event
             return item != null ? item.TimeZoneDisplay : string.Empty;
         }
 
+        /// <summary>
+        /// True when the id is one of the ids; a null id is in none.
+        /// </summary>
+        public static bool ToBeContained(this IEnumerable<long> ids, long? id)
+        {
+            return id.HasValue && ids != null && ids.Contains(id.Value);
+        }
+
 
         /// <summary>
         /// Compares every public property not listed in excludeProps and maps each differing name

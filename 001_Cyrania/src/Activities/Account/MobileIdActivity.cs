@@ -11,11 +11,6 @@ using Android.Text.Method;
 using Android.Views;
 using Android.Widget;
 using Cyrania.Activities.Inventory;
-using Cyrania.Util;
-using CyraNia.F.Global;
-using CyraNia.F.Logic.Global;
-using CyraNia.F.Objects.Global;
-using CyraNia.F.Objects.Global.ApiResponses;
 using CyraNia.F.Services;
 using CyraNia.F.Services.Event;
 using System.Threading.Tasks;
@@ -165,11 +160,11 @@ namespace Cyrania.Activities.Account
 				{
 					foreach (GroupedTicketInfo groupedTicket in groupedTickets)
 					{
-                        // True when every ticket in the group is Loaded. All() on an empty Tickets
+                        // True when every ticket in the group is Redeemed (the Loaded state). All() on an empty Tickets
                         // list also gives true, so an empty group lands in the first bucket.
                         bool invalid =
                             groupedTicket.Tickets.All(
-                                ticket => ticket.TicketState == (int) TicketStates.Loaded);
+                                ticket => ticket.TicketState == (int) Zennerio.Mobile.Api.TicketState.Redeemed);
                         // Groups of an event whose EndDateTime has passed are dropped from both
                         // buckets. An event with mixed groups can appear in both parts of the
                         // result.
@@ -432,7 +427,7 @@ namespace Cyrania.Activities.Account
                         {
                             // Only the first group decides the label and the seat line. Other
                             // groups are reached through the more button.
-                            if (groupedTicket.Tickets.All(ticket => ticket.TicketState == (Int16) TicketStates.Loaded))
+                            if (groupedTicket.Tickets.All(ticket => ticket.TicketState == (Int16) Zennerio.Mobile.Api.TicketState.Redeemed))
                             {
                                 mobileIdType.Text = Resources.GetString(Resource.String.InvalidBarcodeId);
                             }

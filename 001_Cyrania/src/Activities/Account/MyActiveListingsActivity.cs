@@ -10,7 +10,7 @@ using Android.Widget;
 using Cyrania.Adapters;
 using CyraNia.F.Services.Event;
 using PullToRefresharp.Android.Widget;
-using Zennerio.Mobile.Api.ReturnValues;
+using static Zennerio.Mobile.Api.ReturnValues;
 
 namespace Cyrania.Activities.Account
 {
@@ -60,7 +60,7 @@ namespace Cyrania.Activities.Account
             // The call fills _listings through the ref argument. On any non-success result the
             // adapter is not rebuilt, so the list keeps whatever it last showed.
             var response = FsApplication.Logic.GetActiveListings(ref _listings);
-            if (response == ReturnLookups.SUCCESS)
+            if (response == ReturnLookups.Success)
             {
 				LoadUi();
             }

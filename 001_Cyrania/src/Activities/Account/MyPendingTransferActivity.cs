@@ -94,14 +94,14 @@ namespace Cyrania.Activities.Account
             try
             {
                 var response = FsApplication.Logic.GetMyPendingTransfers(ref transfers);
-                if (response != Zennerio.Mobile.Api.ReturnValues.ReturnLookups.SUCCESS)
+                if (response != Zennerio.Mobile.Api.ReturnValues.ReturnLookups.Success)
                 {
                     FsApplication.HandleIssues(this, this, response);
                 }
             }
             catch (Exception)
             {
-                FsApplication.HandleIssues(this, this, Zennerio.Mobile.Api.ReturnValues.ReturnLookups.FAILED);
+                FsApplication.HandleIssues(this, this, Zennerio.Mobile.Api.ReturnValues.ReturnLookups.UnknownError);
             }
 
         }

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Threading.Tasks;
 using Android.App;
 using Android.Content.PM;
@@ -11,7 +12,7 @@ using Cyrania.Adapters;
 using CyraNia.F.Services.Event;
 using PullToRefresharp.Android.Widget;
 using Zennerio.Mobile.Api;
-using Zennerio.Mobile.Api.ReturnValues;
+using static Zennerio.Mobile.Api.ReturnValues;
 
 namespace Cyrania.Activities.Account
 {
@@ -117,6 +118,20 @@ namespace Cyrania.Activities.Account
 				};	
 		}
 		
+		/// <summary>
+		/// Loads the member's ticket groups on a worker thread: the redeemed ones in redeemed mode,
+		/// otherwise every state but the app's common exclusion.
+		/// </summary>
+		private void LoadTickets()
+		{
+			var states = _isRedeemed
+				? new[] { TicketState.Redeemed }
+				: ((TicketState[])Enum.GetValues(typeof(TicketState))).Where(x => !FsApplication.CommonTicketStateExclusion.Contains((int)x)).ToArray();
+			var response = FsApplication.Logic.GetMyTickets(out tickets, states);
+			if (response != ReturnLookups.Success)
+				FsApplication.HandleIssues(this, this, response);
+		}
+
 		private void LoadUI()
 		{
 			TicketInfoAdapter adapter = new TicketInfoAdapter(this, tickets, _isRedeemed);

@@ -9,7 +9,7 @@ using Android.Views;
 using Android.Widget;
 using CyraNia.F.Services.Event;
 using Zennerio.Mobile.Api;
-using Zennerio.Mobile.Api.ReturnValues;
+using static Zennerio.Mobile.Api.ReturnValues;
 using Zennerio.Mobile.Objects;
 
 namespace Cyrania.Activities.Account
@@ -59,7 +59,7 @@ namespace Cyrania.Activities.Account
 			// TicketIds are strings. long.Parse throws on any id that is not numeric.
 			var response = FsApplication.Logic.GetSellerFees(memberId, Convert.ToDouble(_listingInfo.AskingPrice),
 				_listingInfo.TicketIds.Select(long.Parse).ToList(), out _associatedFees);
-			if (response != ReturnLookups.SUCCESS)
+			if (response != ReturnLookups.Success)
 			{
 				// On failure _associatedFees may be null. LoadUi then hides nothing and leaves
 				// "you get" empty.
@@ -75,7 +75,7 @@ namespace Cyrania.Activities.Account
 			// errorMessages is replaced by the out argument. Its messages are joined with spaces
 			// for the dialog.
 			var response = FsApplication.Logic.Sell(_listingInfo, out errorMessages);
-			if (response == ReturnLookups.SUCCESS)
+			if (response == ReturnLookups.Success)
 			{
 				FsApplication.ShowToast(this, "Your tickets have been listed for sale");
 				this.SetResult(Result.Ok);
@@ -138,33 +138,33 @@ namespace Cyrania.Activities.Account
 			var txtExpiryTime = FindViewById<TextView>(Resource.Id.txt_expiry_time);
 			switch (_listingInfo.OfferExpiryFormat)
 			{
-				case ExpiryFormat.OneDay:
+				case ExpiryFormat.OneDayFromNow:
 					txtExpiryTime.Text = "One day from now";
 					break;
-				case ExpiryFormat.TwoDays:
+				case ExpiryFormat.TwoDaysFromNow:
 					txtExpiryTime.Text = "Two days from now";
 					break;
-				case ExpiryFormat.ThreeDays:
+				case ExpiryFormat.ThreeDaysFromNow:
 					txtExpiryTime.Text = "Three days from now";
 					break;
-				case ExpiryFormat.OneWeek:
+				case ExpiryFormat.OneWeekFromNow:
 					txtExpiryTime.Text = "One week from now";
 					break;
-				case ExpiryFormat.OneDayBeforeTheEvent:
+				case ExpiryFormat.DayBeforeEvent:
 					txtExpiryTime.Text = "One day before event";
 					break;
-				case ExpiryFormat.OneHourBeforeTheEvent:
+				case ExpiryFormat.HourBeforeEvent:
 					txtExpiryTime.Text = "One hour before event";
 					break;
-				case ExpiryFormat.CustomDate:
+				case ExpiryFormat.CUSTOM:
 					// A missing date falls back to DateTime's default value before conversion to
 					// local time.
 					txtExpiryTime.Text = _listingInfo.SellExpirationDateInUtc.GetValueOrDefault().ToLocalTime().ToString() + " Local";
 					break;
-				case ExpiryFormat.EventBegins:
+				case ExpiryFormat.AtEventStart:
 					txtExpiryTime.Text = "At the start of the event";
 					break;
-				case ExpiryFormat.OneHourAfterTheStartOfTheEvent:
+				case ExpiryFormat.HourAfterEventStart:
 					txtExpiryTime.Text = "One hour after the event starts";
 					break;
 				default:
@@ -173,7 +173,7 @@ namespace Cyrania.Activities.Account
 			}
 
 			FindViewById<TextView>(Resource.Id.txt_expiry_notes).Text = _listingInfo.ListingNotes;
-			FindViewById<TextView>(Resource.Id.txt_bid_notification).Text = _listingInfo.NotificationInfo.BidNotification == BidNotification.On ? "On" : "Off";
+			FindViewById<TextView>(Resource.Id.txt_bid_notification).Text = _listingInfo.NotificationInfo.BidNotification == BidNotification.AllBids ? "On" : "Off";
 			// The confirm handler is wired only after the fees have loaded, so the sale cannot be
 			// confirmed earlier.
 			FindViewById<Button>(Resource.Id.btn_confirm_sell).Click += ConfirmSale;
@@ -184,19 +184,19 @@ namespace Cyrania.Activities.Account
 			// The default case covers any split value not listed and shows "No" and "N/A".
 			switch (_listingInfo.SplitFormat)
 			{
-				case SplitFormat.NotApliccable:
+				case SplitFormat.All:
 					txtSplitRequired.Text = "No";
 					txtSplitFormat.Text = "Don't leave me with a single ticket";
 					break;
-				case SplitFormat.SellPairsOnly:
+				case SplitFormat.Pairs:
 					txtSplitRequired.Text = "Yes";
 					txtSplitFormat.Text = "Sell in Pairs";
 					break;
-				case SplitFormat.SellSinglesOnly:
+				case SplitFormat.MinimumSize:
 					txtSplitRequired.Text = "Yes";
 					txtSplitFormat.Text = "Sell atleast one ticket at a time";
 					break;
-				case SplitFormat.Other:
+				case SplitFormat.Any:
 					txtSplitRequired.Text = "Yes";
 					txtSplitFormat.Text = "Sell as many as available";
 					break;

@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
@@ -8,10 +9,11 @@ using Android.OS;
 using Android.Views;
 using Android.Widget;
 using CyraNia.F.Services.Account;
+using CyraNia.F.Services.Event;
 using CyraNia.F.Services.Transfer;
 
 using Zennerio.Mobile.Api;
-using Zennerio.Mobile.Api.ReturnValues;
+using static Zennerio.Mobile.Api.ReturnValues;
 
 namespace Cyrania.Activities.Account
 {
@@ -49,7 +51,7 @@ namespace Cyrania.Activities.Account
             // On success, the activity returns Ok and closes. Otherwise, the server's messages are
             // joined into one dialog.
             var response = FsApplication.Logic.Tranfer(_transferInfo, out errorMessages);
-            if (response == ReturnLookups.SUCCESS)
+            if (response == ReturnLookups.Success)
             {
                 FsApplication.ShowToast(this, "Your tickets have been successfully transferred");
                 _madeTransfer = true;
@@ -67,7 +69,7 @@ namespace Cyrania.Activities.Account
             string fee;
             var response = FsApplication.Logic.GetTransferFees(_transferInfo, out fee);
             // The fee text is set directly on the UI thread, separately from LoadUi.
-            if (response == ReturnLookups.SUCCESS)
+            if (response == ReturnLookups.Success)
                 RunOnUiThread(() =>
                 FindViewById<TextView>(Resource.Id.txt_total_fee).Text = fee);
             else
@@ -76,8 +78,8 @@ namespace Cyrania.Activities.Account
 
         private void GetPaymentMethods()
         {
-            var response = FsApplication.Logic.GetCreditCards(ref _creditCards);
-            if (response != ReturnLookups.SUCCESS)
+            var response = FsApplication.Logic.GetCreditCards(out _creditCards);
+            if (response != ReturnLookups.Success)
                 FsApplication.HandleIssues(this, this, response);
         }
 

@@ -13,7 +13,7 @@ namespace Cyrania.Activities.Account
 
     using CyraNia.F.Services.Account;
 
-    using Zennerio.Mobile.Api.ReturnValues;
+    using static Zennerio.Mobile.Api.ReturnValues;
 
     /// <summary>
     /// NoHistory removes this screen from the back stack once the user leaves it.

@@ -21,7 +21,7 @@ namespace Cyrania.Activities.Account
     using CyraNia.F.Services.Event;
     using CyraNia.F.Services.Transfer;
 
-    using Zennerio.Mobile.Api.ReturnValues;
+    using static Zennerio.Mobile.Api.ReturnValues;
 
 
     [Activity(Label = "Transfer Ticket", ConfigurationChanges = ConfigChanges.Orientation | ConfigChanges.KeyboardHidden | ConfigChanges.ScreenLayout, ScreenOrientation = ScreenOrientation.Portrait)]

@@ -442,7 +442,7 @@ namespace Cyrania.Activities.Inventory
         {
             var retVal = FsApplication.Logic.GetTickets(eventConfigId, out _tickets);
 
-            if (retVal != Zennerio.Mobile.Api.ReturnValues.ReturnLookups.NoError)
+            if (retVal != Zennerio.Mobile.Api.ReturnValues.ReturnLookups.Success)
             {
                 FsApplication.HandleIssues(this, this, retVal, false);
             }

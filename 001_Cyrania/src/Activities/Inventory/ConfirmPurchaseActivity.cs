@@ -16,7 +16,7 @@ using CyraNia.F.Services.Account;
 using CyraNia.F.Services.Event;
 using Cyrania.Activities.Account;
 using Zennerio.Mobile.Api;
-using Zennerio.Mobile.Api.ReturnValues;
+using static Zennerio.Mobile.Api.ReturnValues;
 using Zennerio.Mobile.Objects;
 using Math = System.Math;
 

@@ -16,19 +16,16 @@ using Android.Widget;
 
 using Cyrania.Adapters;
 using Cyrania.Controls;
-using Cyrania.HelperClasses;
 
 using CyraNia.F.Services.Event;
 using CyraNia.F.Services.Shared;
 
 using PullToRefresharp.Android.Widget;
 
-using Supercharge;
 
-using Zennerio.Mobile.Api.ReturnValues;
+using static Zennerio.Mobile.Api.ReturnValues;
 using Zennerio.Mobile.Logic;
 using Zennerio.Mobile.Objects;
-using Zennerio.Mobile.Objects.Common;
 
 namespace Cyrania.Activities.Inventory {
   [Activity(Label = "Events",
@@ -187,7 +184,7 @@ namespace Cyrania.Activities.Inventory {
 
     private void LoadTable() {
       ReturnLookups code = FsApplication.Logic.GetEvents(out _items);
-      if (code != ReturnLookups.Ok) {
+      if (code != ReturnLookups.Success) {
         FsApplication.HandleIssues(this, this, code, false);
       }
     }
@@ -221,7 +218,7 @@ namespace Cyrania.Activities.Inventory {
           });
       }
 
-      if (code == ReturnLookups.Ok) {
+      if (code == ReturnLookups.Success) {
         if (_items != null) {
           var adapter =
               new EventConfigInfoAdapter(

@@ -15,7 +15,7 @@ using Cyrania.Activities.Misc;
 
 using CyraNia.F.Services.Account;
 
-using Zennerio.Mobile.Api.ReturnValues;
+using static Zennerio.Mobile.Api.ReturnValues;
 using Zennerio.Mobile.Logic;
 
 namespace Cyrania.Activities.Inventory {
@@ -28,7 +28,7 @@ namespace Cyrania.Activities.Inventory {
     /// <summary>
     /// The order matches the Setup*Tab calls, so a numeric "tab" extra selects by this index.
     /// </summary>
-    private readonly string[] _tabs = new[] {"MobileId", "Account", "Settings", "More"};
+    private readonly string[] _tabs = new[] {"MobileId", "Account", "Settings", "More", "Buy"};
 
     private TabHost.TabSpec _tabSpec;
     public string LastTab;
@@ -38,7 +38,7 @@ namespace Cyrania.Activities.Inventory {
       base.OnCreate(bundle);
       this.SetContentView(Resource.Layout.Home);
 
-      // The handler is added on every create and never removed in the code shown.
+      // The handler is added on every create and removed by UserChangedStatus.
       Zennerio.Mobile.Logic.CyraNia.UserStatusChanged += UserChangedStatus;
       TabWidget.SetBackgroundColor(new Color(Resource.Color.fs_orange01));
       TabHost.TabChanged +=
@@ -95,6 +95,7 @@ namespace Cyrania.Activities.Inventory {
       SetupAccountTab();
       SetupSettingsTab();
       SetupMoreTab();
+      SetupBuyTab();
 
       PickTabToShow();
     }
@@ -111,7 +112,7 @@ namespace Cyrania.Activities.Inventory {
       }
       catch (Exception) {}
 
-      // An index beyond 3 throws IndexOutOfRange, because only the extras reading is inside try.
+      // An index beyond 4 throws IndexOutOfRange, because only the extras reading is inside try.
       if (!string.IsNullOrWhiteSpace(tag)) // assumes user intentionally clicked one of the tab
       {
         int index = 0;
@@ -124,8 +125,8 @@ namespace Cyrania.Activities.Inventory {
         }
       }
       else {
-        // "Login" is not one of the tags added here.
-        TabHost.SetCurrentTabByTag(FsApplication.Logic.IsLoggedIn ? "MobileId" : "Login");
+        // Signed out, the MobileId tab holds the login screen.
+        TabHost.SetCurrentTabByTag("MobileId");
       }
 
       // Every tab indicator gets a black background, which covers the orange set on the widget in
@@ -183,6 +184,24 @@ namespace Cyrania.Activities.Inventory {
               .SetIndicator("", Resources.GetDrawable(Resource.Drawable.ic_tabbar_more_normal))
               .SetContent(intent);
       TabHost.AddTab(_tabSpec);
+    }
+
+    private void SetupBuyTab() {
+      var intent = new Intent(this, typeof(EventListActivity));
+      _tabSpec =
+          TabHost.NewTabSpec("Buy")
+              .SetIndicator("", Resources.GetDrawable(Resource.Drawable.ic_tab_buy))
+              .SetContent(intent);
+      TabHost.AddTab(_tabSpec);
+    }
+
+    /// <summary>
+    /// A sign-in or log-out starts a new Home whose tabs fit the new state, so this one stops
+    /// listening.
+    /// </summary>
+    private void UserChangedStatus(object sender, EventArgs e) {
+      _isLogout = !FsApplication.Logic.IsLoggedIn;
+      Zennerio.Mobile.Logic.CyraNia.UserStatusChanged -= UserChangedStatus;
     }
 
     private void SetScreenBrightness(float value) {

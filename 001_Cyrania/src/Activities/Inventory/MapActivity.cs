@@ -2,7 +2,7 @@ using Android.App;
 using Android.Content.PM;
 using Android.OS;
 using Android.Webkit;
-using Zennerio.Mobile.Api.ReturnValues;
+using static Zennerio.Mobile.Api.ReturnValues;
 using Zennerio.Mobile.Logic;
 
 namespace Cyrania.Activities.Inventory {
@@ -30,7 +30,7 @@ namespace Cyrania.Activities.Inventory {
       long eventConfigId = Intent.GetLongExtra("EventConfigId", 0);
       ReturnLookups code = FsApplication.Logic.GetVenueMap(eventConfigId, out url);
 
-      return code == ReturnLookups.Ok ? url : string.Empty;
+      return code == ReturnLookups.Success ? url : string.Empty;
     }
   }
 }

@@ -17,10 +17,9 @@ using Android.Widget;
 
 using CyraNia.F.Services.Event;
 
-using Zennerio.Mobile.Api.ReturnValues;
+using static Zennerio.Mobile.Api.ReturnValues;
 using Zennerio.Mobile.Logic;
 using Zennerio.Mobile.Objects;
-using Zennerio.Mobile.Objects.Common;
 
 namespace Cyrania.Activities.Inventory {
   /// <summary>
@@ -166,7 +165,7 @@ namespace Cyrania.Activities.Inventory {
     private void LoadFromServer() {
       long id = Intent.GetLongExtra("OfferListingId", 0);
       ReturnLookups code = FsApplication.Logic.GetOfferListing(id, out _offerListing);
-      if (code == ReturnLookups.Ok) {
+      if (code == ReturnLookups.Success) {
         RunOnUiThread(Populate);
       }
       else {

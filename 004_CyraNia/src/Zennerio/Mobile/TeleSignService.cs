@@ -34,7 +34,7 @@ namespace Zennerio.Mobile
         /// API Key "secret" for decoding authentication strings using shared secret.
         /// Base64-encoded string.
         /// </summary>
-        public const string ApiKey = "YOUR_API_KEY_BASE64";
+        public const string ApiKey = "WU9VUl9BUElfS0VZ"; // placeholder: "YOUR_API_KEY" in Base64
 
         /// <summary>
         /// Sent as ucid for two-way SMS when the caller gives no use case.

@@ -381,6 +381,19 @@ namespace Zennerio.Mobile.Logic
             }
         }
 
+        public ReturnLookups AddCreditCard(CreditCard creditCard)
+        {
+            try
+            {
+                _accountHelper.AddCreditCard(MemberIdAsLong, creditCard);
+                return ReturnLookups.Success;
+            }
+            catch (Exception ex)
+            {
+                return ToReturnLookup(ex, null);
+            }
+        }
+
         /// <summary>
         /// The member's tickets in the given states, grouped per event (no states: every state).
         /// </summary>
@@ -557,6 +570,25 @@ namespace Zennerio.Mobile.Logic
             try
             {
                 trade = _accountHelper.Buy(MemberIdAsLong, offerListingId, settlementMethodId, quantity, securityCode);
+                return ReturnLookups.Success;
+            }
+            catch (Exception ex)
+            {
+                return ToReturnLookup(ex, messages);
+            }
+        }
+
+        /// <summary>
+        /// The seller accepts a bid on one of the member's listings: the bid's tickets go to the
+        /// bidder in a trade.
+        /// </summary>
+        public ReturnLookups AcceptBid(long offerListingId, long bidId, int bidQuantity, long bidVersion, out Trade trade, out List<string> messages)
+        {
+            trade = null;
+            messages = new List<string>();
+            try
+            {
+                trade = _accountHelper.AcceptBid(MemberIdAsLong, offerListingId, bidId, bidQuantity, bidVersion);
                 return ReturnLookups.Success;
             }
             catch (Exception ex)

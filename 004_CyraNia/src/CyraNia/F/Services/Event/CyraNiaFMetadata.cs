@@ -105,6 +105,14 @@ namespace CyraNia.F.Services.Event
         public bool IsMobileIdentificationEntryEnabled { get; set; }
         [DataMember]
         public List<Int64> Categories { get; set; }
+        /// <summary>
+        /// The event's first category, or null when it has none.
+        /// </summary>
+        [IgnoreDataMember]
+        public long? CategoryId
+        {
+            get { return Categories != null && Categories.Count > 0 ? Categories[0] : (long?)null; }
+        }
         [DataMember]
         public decimal? OfferFloor { get; set; }
         [DataMember]

@@ -6,14 +6,6 @@ using Android.Runtime;
 namespace Com.Google.Analytics.Tracking.Android {
 	// Metadata.xml XPath interface reference: path="/api/package[@name='com.google.analytics.tracking.android']/interface[@name='ExceptionParser']"
 	[global::Android.Runtime.RegisterAttribute ("com/google/analytics/tracking/android/ExceptionParser", DoNotGenerateAcw=true)]
-	public partial interface IExceptionParser : global::Android.Runtime.IJavaObject {
-		// Metadata.xml XPath method reference: path="/api/package[@name='com.google.analytics.tracking.android']/interface[@name='ExceptionParser']/method[@name='getDescription' and count(parameter)=2 and parameter[1][@type='java.lang.String'] and parameter[2][@type='java.lang.Throwable']]"
-		[global::Android.Runtime.Register ("getDescription", "(Ljava/lang/String;Ljava/lang/Throwable;)Ljava/lang/String;", "GetGetDescription_Ljava_lang_String_Ljava_lang_Throwable_Handler")]
-		string GetDescription (string p0, global::Java.Lang.Throwable p1);
-	}
-	
-	// Metadata.xml XPath interface reference: path="/api/package[@name='com.google.analytics.tracking.android']/interface[@name='ExceptionParser']"
-	[global::Android.Runtime.RegisterAttribute ("com/google/analytics/tracking/android/ExceptionParser", DoNotGenerateAcw=true)]
 	internal class IExceptionParserInvoker : Java.Lang.Object, IExceptionParser {
 		/// <summary>
 		/// The class handle is looked up once per process and used only by Validate to check that

@@ -6,23 +6,6 @@ using Android.Runtime;
 namespace Com.Google.Analytics.Tracking.Android {
 	// Metadata.xml XPath interface reference: path="/api/package[@name='com.google.analytics.tracking.android']/interface[@name='ServiceManager']"
 	[global::Android.Runtime.RegisterAttribute ("com/google/analytics/tracking/android/ServiceManager", DoNotGenerateAcw=true)]
-	public partial interface IServiceManager : global::Android.Runtime.IJavaObject {
-
-		// Metadata.xml XPath method reference: path="/api/package[@name='com.google.analytics.tracking.android']/interface[@name='ServiceManager']/method[@name='dispatch' and count(parameter)=0]"
-		[global::Android.Runtime.Register ("dispatch", "()V", "GetDispatchHandler")]
-		void Dispatch ();
-
-		// Metadata.xml XPath method reference: path="/api/package[@name='com.google.analytics.tracking.android']/interface[@name='ServiceManager']/method[@name='setDispatchPeriod' and count(parameter)=1 and parameter[1][@type='int']]"
-		[global::Android.Runtime.Register ("setDispatchPeriod", "(I)V", "GetSetDispatchPeriod_IHandler")]
-		void SetDispatchPeriod (int p0);
-
-		// Metadata.xml XPath method reference: path="/api/package[@name='com.google.analytics.tracking.android']/interface[@name='ServiceManager']/method[@name='updateConnectivityStatus' and count(parameter)=1 and parameter[1][@type='boolean']]"
-		[global::Android.Runtime.Register ("updateConnectivityStatus", "(Z)V", "GetUpdateConnectivityStatus_ZHandler")]
-		void UpdateConnectivityStatus (bool p0);
-	}
-	
-	// Metadata.xml XPath interface reference: path="/api/package[@name='com.google.analytics.tracking.android']/interface[@name='ServiceManager']"
-	[global::Android.Runtime.RegisterAttribute ("com/google/analytics/tracking/android/ServiceManager", DoNotGenerateAcw=true)]
 	internal class IServiceManagerInvoker : Java.Lang.Object, IServiceManager {
 		/// <summary>
 		/// Looked up once when the type is first used; Validate relies on it to reject handles that

@@ -6,18 +6,6 @@ using Android.Runtime;
 namespace Com.Google.Analytics.Tracking.Android {
 	// Metadata.xml XPath interface reference: path="/api/package[@name='com.google.analytics.tracking.android']/interface[@name='TrackerHandler']"
 	[global::Android.Runtime.RegisterAttribute ("com/google/analytics/tracking/android/TrackerHandler", DoNotGenerateAcw=true)]
-	public partial interface ITrackerHandler : global::Android.Runtime.IJavaObject {
-		// Metadata.xml XPath method reference: path="/api/package[@name='com.google.analytics.tracking.android']/interface[@name='TrackerHandler']/method[@name='closeTracker' and count(parameter)=1 and parameter[1][@type='com.google.analytics.tracking.android.Tracker']]"
-		[global::Android.Runtime.Register ("closeTracker", "(Lcom/google/analytics/tracking/android/Tracker;)V", "GetCloseTracker_Lcom_google_analytics_tracking_android_Tracker_Handler")]
-		void CloseTracker (global::Com.Google.Analytics.Tracking.Android.Tracker p0);
-
-		// Metadata.xml XPath method reference: path="/api/package[@name='com.google.analytics.tracking.android']/interface[@name='TrackerHandler']/method[@name='sendHit' and count(parameter)=1 and parameter[1][@type='java.util.Map&lt;java.lang.String, java.lang.String&gt;']]"
-		[global::Android.Runtime.Register ("sendHit", "(Ljava/util/Map;)V", "GetSendHit_Ljava_util_Map_Handler")]
-		void SendHit (global::System.Collections.Generic.IDictionary<string, string> p0);
-	}
-	
-	// Metadata.xml XPath interface reference: path="/api/package[@name='com.google.analytics.tracking.android']/interface[@name='TrackerHandler']"
-	[global::Android.Runtime.RegisterAttribute ("com/google/analytics/tracking/android/TrackerHandler", DoNotGenerateAcw=true)]
 	internal class ITrackerHandlerInvoker : Java.Lang.Object, ITrackerHandler {
 		/// <summary>
 		/// Resolved once per process; Validate checks incoming handles against it.
