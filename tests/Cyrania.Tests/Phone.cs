@@ -4,6 +4,9 @@ using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Text.RegularExpressions;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 namespace Cyrania.Tests
 {
@@ -36,8 +39,12 @@ namespace Cyrania.Tests
             }
             if (ServerUrl == null)
                 throw new InvalidOperationException("the server stand-in did not start");
-            _server.OutputDataReceived += (s, e) => { if (e.Data != null) lock (_serverOutput) _serverOutput.Add(e.Data); };
-            _server.BeginOutputReadLine();
+            new System.Threading.Thread(() =>
+            {
+                string more;
+                while ((more = _server.StandardOutput.ReadLine()) != null)
+                    lock (_serverOutput) _serverOutput.Add(more);
+            }) { IsBackground = true }.Start();
         }
 
         /// <summary>What the server stand-in has printed since it started listening.</summary>
