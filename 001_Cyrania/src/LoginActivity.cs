@@ -205,7 +205,11 @@ namespace Cyrania
                             }
                             StartActivity(intent);
                         }
-                       
+                        else
+                        {
+                            SetResult(Result.Ok);
+                            Finish();
+                        }
 
                     });
                     toast.SetNegativeButton("Cancel", (senders, args) =>

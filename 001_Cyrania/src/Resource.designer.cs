@@ -2208,6 +2208,9 @@ namespace Cyrania
 			// aapt resource value: 0x7f0d01f9
 			public const int more = 2131558905;
 			
+			// aapt resource value: 0x7f0d01fa
+			public const int Mobile_Id_BarcodeImageView = 2131558906;
+			
 			static Id()
 			{
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -286,6 +286,8 @@ namespace TicketServer
             m.Token = Guid.NewGuid().ToString("N");
             AcceptWaitingTransfers(m);
             Console.WriteLine("login: " + m.Email + " on device " + info.DeviceIdentifier + " -> mobile id " + m.MobileId);
+            if (info.GeoCoordinatesLatitude != null || info.GeoCoordinatesLongitude != null)
+                Console.WriteLine("login location: " + m.Email + " at " + Convert.ToString(info.GeoCoordinatesLatitude, CultureInfo.InvariantCulture) + "," + Convert.ToString(info.GeoCoordinatesLongitude, CultureInfo.InvariantCulture));
             return new LoginServiceResponse { MemberId = m.Id, FirstName = m.FirstName, LastName = m.LastName, MobileIdentificationNumber = m.MobileId, Token = m.Token };
         }
 

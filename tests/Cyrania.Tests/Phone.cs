@@ -24,9 +24,15 @@ namespace Cyrania.Tests
 
         public string DataDir { get; } = Path.Combine(Path.GetTempPath(), "cyrania-test-" + Guid.NewGuid().ToString("N"));
 
-        public Phone()
+        /// <summary>Optional device flags added to each start, e.g. "--settings FILE".</summary>
+        public string ExtraArgs { get; set; }
+
+        public Phone() : this(null) { }
+
+        /// <summary>A server stand-in seeded from the given file instead of its seed.json.</summary>
+        public Phone(string seedFile)
         {
-            _server = Start(Dll("stubs/TicketServer", "TicketServer"), "--urls http://127.0.0.1:0");
+            _server = Start(Dll("stubs/TicketServer", "TicketServer"), "--urls http://127.0.0.1:0" + (seedFile == null ? "" : $" --seed \"{seedFile}\""));
             string line;
             while ((line = _server.StandardOutput.ReadLine()) != null)
             {
@@ -59,15 +65,44 @@ namespace Cyrania.Tests
         /// </summary>
         public string[] Run(params string[] commands)
         {
-            var device = Start(Dll("stubs/Device", "Device"), $"--server {ServerUrl} --data {DataDir}");
+            return RunLive(commands);
+        }
+
+        /// <summary>
+        /// Like Run, but a command may be a Func&lt;string, string&gt;: once the commands before it are
+        /// sent, it is asked with what the device has printed so far, again until it answers
+        /// non-null (up to 60 s); e.g. to type a code the server stand-in prints on ServerLog, or to
+        /// change the server's state once a screen is shown.
+        /// </summary>
+        public string[] RunLive(params object[] commands)
+        {
+            var device = Start(Dll("stubs/Device", "Device"), $"--server {ServerUrl} --data {DataDir} {ExtraArgs}");
+            var output = new System.Text.StringBuilder();
+            var reader = new System.Threading.Thread(() =>
+            {
+                string line;
+                while ((line = device.StandardOutput.ReadLine()) != null)
+                    lock (output) output.Append(line).Append('\n');
+            });
+            reader.Start();
             foreach (var command in commands)
-                device.StandardInput.WriteLine(command);
+            {
+                var late = command as Func<string, string>;
+                string text = late == null ? (string)command : null;
+                for (var until = DateTime.Now.AddSeconds(60); text == null && DateTime.Now < until; System.Threading.Thread.Sleep(100))
+                {
+                    string shown;
+                    lock (output) shown = output.ToString();
+                    text = late(shown);
+                }
+                device.StandardInput.WriteLine(text ?? "screen");
+                device.StandardInput.Flush();
+            }
             device.StandardInput.WriteLine("quit");
             device.StandardInput.Close();
-            var output = device.StandardOutput.ReadToEnd();
+            reader.Join(60000);
             device.WaitForExit(60000);
-            var parts = Regex.Split(output, @"^> .*$", RegexOptions.Multiline);
-            return parts.Take(commands.Length + 1).ToArray();
+            return Regex.Split(output.ToString(), @"^> .*$", RegexOptions.Multiline).Take(commands.Length + 1).ToArray();
         }
 
         /// <summary>The first screen after the splash, terms accepted: the Welcome screen.</summary>

@@ -152,9 +152,13 @@ namespace Device
         static IEnumerable<Dialog> OpenDialogs => Phone.Dialogs.Where(d => d.OwnerActivity == null || Phone.Stack.Contains(d.OwnerActivity)
             || Phone.Stack.Contains(d.OwnerActivity.Parent ?? d.OwnerActivity)).ToList();
 
+        // A popup lives in its owner's window, so it shows only while that activity (or its tab host) is on top.
+        static IEnumerable<PopupWindow> OpenPopups => Phone.Popups.Where(p => p.Owner == null || p.Owner == TopActivity
+            || p.Owner.Parent == TopActivity).ToList();
+
         static IEnumerable<View> Roots()
         {
-            foreach (var p in Phone.Popups.AsEnumerable().Reverse())
+            foreach (var p in OpenPopups.Reverse())
                 if (p.ContentView != null)
                     yield return p.ContentView;
             if (TopActivity != null)
@@ -322,7 +326,7 @@ namespace Device
                     dialog.Cancel();
                 return;
             }
-            var popup = Phone.Popups.LastOrDefault();
+            var popup = OpenPopups.LastOrDefault();
             if (popup != null)
             {
                 popup.Dismiss();
@@ -372,7 +376,7 @@ namespace Device
                 sb.AppendLine("== " + activity.GetType().FullName + " ==");
                 RenderView(sb, activity.Window.DecorView, 0);
             }
-            foreach (var p in Phone.Popups)
+            foreach (var p in OpenPopups)
             {
                 sb.AppendLine("-- menu --");
                 if (p.ContentView != null)

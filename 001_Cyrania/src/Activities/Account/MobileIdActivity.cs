@@ -135,6 +135,18 @@ namespace Cyrania.Activities.Account
             }
         }
 
+        /// <summary>
+        /// Encodes contents as a square data matrix and draws it into a size-by-size bitmap.
+        /// </summary>
+        private Bitmap CreateBarcode(string contents, int size)
+        {
+            ZXing.Common.BitMatrix matrix = new ZXing.Datamatrix.DataMatrixWriter().encode(contents, ZXing.BarcodeFormat.DATA_MATRIX, 0, 0,
+                new Dictionary<ZXing.EncodeHintType, object> { { ZXing.EncodeHintType.DATA_MATRIX_SHAPE, ZXing.Datamatrix.Encoder.SymbolShapeHint.FORCE_SQUARE } });
+            Bitmap bitmap = Bitmap.CreateBitmap(size, size, Bitmap.Config.Argb8888);
+            FillWithMatrix(bitmap, matrix, size);
+            return bitmap;
+        }
+
 		#endregion [ Barcode Helpers ]
 
 		#region [ Events ]
@@ -468,6 +480,12 @@ namespace Cyrania.Activities.Account
 					    }
                     }
                     tickets.Text = seats;
+                }
+                // The page's barcode holds the id of the first ticket of the first group.
+                ImageView barcode = item.FindViewById<ImageView>(Resource.Id.Mobile_Id_BarcodeImageView);
+                if (barcode != null && groupedTickets != null && groupedTickets.Count > 0)
+                {
+                    barcode.SetImageBitmap(CreateBarcode(groupedTickets[0].Tickets[0].TicketId.ToString(), FsApplication.DataMatrixCodeSize));
                 }
                 flipper.AddView(item);
             }

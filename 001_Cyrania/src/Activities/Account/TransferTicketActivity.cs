@@ -71,9 +71,9 @@ namespace Cyrania.Activities.Account
             {
                 if (resultCode == Result.Ok)
                 {
-                    // A successful preview closes this screen too, so the user does not return to
-                    // an already transferred selection.
-                    Finish();
+                    // A successful preview closes this screen too (raising Finished), so the user
+                    // does not return to an already transferred selection.
+                    ChildFinished(this, null);
                 }
             }
 

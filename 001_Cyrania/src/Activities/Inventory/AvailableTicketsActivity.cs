@@ -479,9 +479,7 @@ namespace Cyrania.Activities.Inventory
         private void MapOnClick(object sender, EventArgs eventArgs)
         {
             var intent = new Intent(this, typeof(MapActivity));
-		    // The map receives the id from this screen's launching intent, with 0 if it was not
-		    // supplied, not _eventConfigId.
-		    intent.PutExtra("EventConfigId", Intent.GetLongExtra("EventConfigId", 0));
+		    intent.PutExtra("EventConfigId", _eventConfigId);
             StartActivity(intent);
         }
 

@@ -99,7 +99,7 @@ namespace Cyrania.Activities.Inventory
             // empty, position 0 equals Count - 1, so an empty card list brings up the add-card
             // prompt.
             _confirmPayment.SetSelection(0);
-            if (_creditCards != null && _confirmPayment.SelectedItemPosition == _creditCards.Count - 1)
+            if (_creditCards != null && _confirmPayment.SelectedItemPosition == _confirmPayment.Adapter.Count - 1)
             {
                 ShowAddCardPrompt();
             }
@@ -287,7 +287,7 @@ namespace Cyrania.Activities.Inventory
                     {
                         _confirmPayment.SetSelection(0);
                     }
-                    else if (_confirmPayment.SelectedItemPosition == _creditCards.Count - 1)
+                    else if (_confirmPayment.SelectedItemPosition == _confirmPayment.Adapter.Count - 1)
                     {
                         ShowAddCardPrompt();
                     }
@@ -470,19 +470,19 @@ namespace Cyrania.Activities.Inventory
                                 _quantity.Text = d.Value;
                                 break;
                             }
-                        case "Neighborhood":
+                        case "NeighborhoodName":
                             {
                                 _eventNeighborhood.SetTypeface(null, TypefaceStyle.Bold);
                                 _eventNeighborhood.Text = d.Value;
                                 break;
                             }
-                        case "Section":
+                        case "SectionName":
                             {
                                 _eventSection.SetTypeface(null, TypefaceStyle.Bold);
                                 _eventSection.Text = d.Value;
                                 break;
                             }
-                        case "Row":
+                        case "RowName":
                             {
                                 _eventRow.SetTypeface(null, TypefaceStyle.Bold);
                                 _eventRow.Text = d.Value;
