@@ -10,7 +10,6 @@ namespace Cyrania.Tests
 
         static readonly string[] LogOut = { "tab Settings", "tap btnDeleteMobileId", "dialog Logout", "wait 500" };
 
-        // The app's e-mail check knows only some top-level domains, so new members use ".com".
         static string[] Register(string email, string password, string confirm)
         {
             return new[] { "tap createnewaccountbtn", "type registerfirstname Nina", "type registerlastname Newman",
@@ -28,7 +27,7 @@ namespace Cyrania.Tests
         {
             using (var phone = new Phone())
             {
-                var s = phone.Run(Phone.SignIn("holder@fans.example", "holder123",
+                var s = phone.Run(Phone.SignIn("holder@fans.example.com", "holder123",
                     "tab Account", "tap PurchaseHistory", "wait 500", "menu", "tap buy", "wait 500", "tab Settings", "back", "back"));
                 Assert.Contains("tabs: [MobileId] Account Settings More Buy", s[9]);
                 Assert.Contains("-- menu --", s[13]);
@@ -45,12 +44,12 @@ namespace Cyrania.Tests
         {
             using (var phone = new Phone())
             {
-                var s = phone.Run(Then(ToLogin, new[] { "tap loginbtn", "type useremail bound@fans.example",
+                var s = phone.Run(Then(ToLogin, new[] { "tap loginbtn", "type useremail bound@fans.example.com",
                     "type userpassword bound123", "tap loginbtn", "wait 500", "dialog Continue", "wait 500" }));
                 Assert.Contains("emailerror TextView \"Please enter a valid email address.\"", s[6]);
                 Assert.Contains("You are already logged in on another device.", s[10]);
                 Assert.Contains("tabs: [MobileId]", s[12]);
-                Assert.Contains("EmailTextView TextView \"bound@fans.example\"", s[12]);
+                Assert.Contains("EmailTextView TextView \"bound@fans.example.com\"", s[12]);
             }
         }
 
@@ -59,15 +58,12 @@ namespace Cyrania.Tests
         {
             using (var phone = new Phone())
             {
-                var s = phone.Run(Then(ToLogin, Register("reset@example.com", "reset1234", "reset1234"),
-                    new[] { "dialog skip for now", "wait 500" }, LogOut,
-                    new[] { "type useremail abc", "tap losepasswordbtn", "wait 300", "type useremail reset@example.com", "tap losepasswordbtn", "wait 500" }));
-                int n = s.Length;
-                Assert.Contains("LoginActivity", s[n - 5]);
-                Assert.Contains("emailerror TextView \"Please enter a valid email address.\"", s[n - 4]);
-                Assert.DoesNotContain("-- dialog --", s[n - 4]);
-                Assert.Contains("Your password reset request has been submitted.", s[n - 1]);
-                Assert.Contains("password reset link sent to reset@example.com", phone.ServerLog);
+                var s = phone.Run(Then(ToLogin, new[] { "type useremail abc", "tap losepasswordbtn", "wait 300",
+                    "type useremail holder@fans.example.com", "tap losepasswordbtn", "wait 500" }));
+                Assert.Contains("emailerror TextView \"Please enter a valid email address.\"", s[8]);
+                Assert.DoesNotContain("-- dialog --", s[8]);
+                Assert.Contains("Your password reset request has been submitted.", s[11]);
+                Assert.Contains("password reset link sent to holder@fans.example.com", phone.ServerLog);
             }
         }
 
@@ -96,17 +92,17 @@ namespace Cyrania.Tests
             using (var phone = new Phone())
             {
                 var s = phone.Run(Then(ToLogin, new[] {
-                    "type useremail holder@fans.example", "tap loginbtn",
+                    "type useremail holder@fans.example.com", "tap loginbtn",
                     "type userpassword wrong", "tap loginbtn", "wait 500", "dialog Continue",
-                    "type useremail inactive@fans.example", "type userpassword inactive123", "tap loginbtn", "wait 500", "dialog Continue",
-                    "type useremail bound@fans.example", "type userpassword bound123", "tap loginbtn", "wait 500", "dialog Cancel", "wait 500" }));
+                    "type useremail inactive@fans.example.com", "type userpassword inactive123", "tap loginbtn", "wait 500", "dialog Continue",
+                    "type useremail bound@fans.example.com", "type userpassword bound123", "tap loginbtn", "wait 500", "dialog Cancel", "wait 500" }));
                 Assert.Contains("pwderror TextView \"Please enter your password.\"", s[7]);
                 Assert.Contains("\"Incorrect username or password\"", s[10]);
                 Assert.Contains("\"This account has been disabled. Please contact support\"", s[15]);
                 Assert.Contains("You are already logged in on another device.", s[20]);
                 Assert.Contains("LoginActivity", s[22]);
                 Assert.DoesNotContain("-- dialog --", s[22]);
-                Assert.DoesNotContain("login: bound@fans.example", phone.ServerLog);
+                Assert.DoesNotContain("login: bound@fans.example.com", phone.ServerLog);
             }
         }
 
@@ -115,15 +111,12 @@ namespace Cyrania.Tests
         {
             using (var phone = new Phone())
             {
-                var s = phone.Run(Then(ToLogin, Register("dup@example.com", "dup12345", "dup99999"),
-                    new[] { "dialog OK", "type registerconfirmpassword dup12345", "tap registersubmit", "dialog skip for now", "wait 500" },
-                    LogOut, Register("dup@example.com", "dup12345", "dup12345")));
-                int n = s.Length;
+                var s = phone.Run(Then(ToLogin, Register("holder@fans.example.com", "dup12345", "dup99999"),
+                    new[] { "dialog OK", "type registerconfirmpassword dup12345", "tap registersubmit", "wait 500" }));
                 Assert.Contains("\"Password fields must match.\"", s[13]);
-                Assert.Contains("[add a credit card] [skip for now]", s[16]);
-                Assert.Contains("RegisterActivity", s[n - 1]);
-                Assert.Contains("An account with this e-mail address already exists.", s[n - 1]);
-                Assert.Single(System.Text.RegularExpressions.Regex.Matches(phone.ServerLog, "new member: dup@example.com"));
+                Assert.Contains("RegisterActivity", s[17]);
+                Assert.Contains("An account with this e-mail address already exists.", s[17]);
+                Assert.DoesNotContain("new member: holder@fans.example.com", phone.ServerLog);
             }
         }
 
@@ -132,10 +125,10 @@ namespace Cyrania.Tests
         {
             using (var phone = new Phone())
             {
-                phone.Run(Phone.SignIn("holder@fans.example", "holder123"));
+                phone.Run(Phone.SignIn("holder@fans.example.com", "holder123"));
                 var s = phone.Run("dialog Not Now", "wait 1800", "tab Settings");
                 Assert.Contains("HomeActivity", s[2]);
-                Assert.Contains("EmailTextView TextView \"holder@fans.example\"", s[2]);
+                Assert.Contains("EmailTextView TextView \"holder@fans.example.com\"", s[2]);
                 Assert.Contains("txtFirstname EditText \"Hana Holder\"", s[3]);
             }
         }

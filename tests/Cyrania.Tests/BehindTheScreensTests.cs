@@ -50,10 +50,10 @@ namespace Cyrania.Tests
                         device.Run(command);
                     ((CyraniaApp)Android.StandIn.Phone.Application).GetLocation();
                     string screen = null;
-                    foreach (var command in Phone.SignIn("holder@fans.example", "holder123").Skip(Phone.ToWelcome.Length))
+                    foreach (var command in Phone.SignIn("holder@fans.example.com", "holder123").Skip(Phone.ToWelcome.Length))
                         screen = device.Run(command);
                     Assert.Contains("HomeActivity", screen);
-                    Assert.Contains("login location: holder@fans.example at 40.7505,-73.9934", ServerLog(phone, "login location"));
+                    Assert.Contains("login location: holder@fans.example.com at 40.7505,-73.9934", ServerLog(phone, "login location"));
                 }
                 finally
                 {
@@ -67,7 +67,7 @@ namespace Cyrania.Tests
         {
             using (var phone = new Phone())
             {
-                var s = phone.Run(Phone.SignIn("holder@fans.example", "wrong"));
+                var s = phone.Run(Phone.SignIn("holder@fans.example.com", "wrong"));
                 Assert.Contains("Incorrect username or password", s[s.Length - 1]);
                 var log = ServerLog(phone, "client log");
                 var refused = log.IndexOf("refused (-10 LoginFailed)");

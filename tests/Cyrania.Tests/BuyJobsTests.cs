@@ -17,7 +17,7 @@ namespace Cyrania.Tests
     public class BuyJobsTests
     {
         /// <summary>Signed in as the buyer, to the available tickets of the first sports event.</summary>
-        static string[] ToTickets(string email = "buyer@fans.example", string password = "buyer123", params string[] then)
+        static string[] ToTickets(string email = "buyer@fans.example.com", string password = "buyer123", params string[] then)
         {
             return Phone.SignIn(email, password, new[] { "tab Buy", "wait 300", "pick list 0", "wait 800" }.Concat(then).ToArray());
         }
@@ -67,7 +67,7 @@ namespace Cyrania.Tests
         {
             using (var phone = new Phone())
             {
-                var s = phone.Run(Phone.SignIn("buyer@fans.example", "buyer123", "tab Buy", "wait 300", "tap Performance", "pull list", "tap location_text", "tab Buy", "wait 300", "pick list 0"));
+                var s = phone.Run(Phone.SignIn("buyer@fans.example.com", "buyer123", "tab Buy", "wait 300", "tap Performance", "pull list", "tap location_text", "tab Buy", "wait 300", "pick list 0"));
                 var n = s.Length - 1;
                 Assert.Contains("Harbor Sharks vs Bay Gulls", s[n - 6]);
                 Assert.DoesNotContain("The Lanterns - Live", s[n - 6]);
@@ -101,7 +101,7 @@ namespace Cyrania.Tests
             using (var phone = new Phone())
             {
                 // The holder owns listing 502 ($70) and may buy listing 501 ($45).
-                var s = phone.Run(ToTickets("holder@fans.example", "holder123", "pick list 0", "wait 500", "tap purchase_map_btn", "back",
+                var s = phone.Run(ToTickets("holder@fans.example.com", "holder123", "pick list 0", "wait 500", "tap purchase_map_btn", "back",
                     "pick purchase_purchaseQuantityListings_spinner 2", "tap purchase_continue_btn", "wait 500", "back", "back", "wait 800"));
                 var n = s.Length - 1;
                 var purchase = s[n - 8];

@@ -22,7 +22,7 @@ namespace Cyrania.Tests
         {
             using (var phone = new Phone())
             {
-                var s = phone.Run(Phone.SignIn("holder@fans.example", "holder123",
+                var s = phone.Run(Phone.SignIn("holder@fans.example.com", "holder123",
                     "tab Settings", "tap btnDeleteMobileId", "dialog Cancel", "tap btnDeleteMobileId", "dialog Logout", "back"));
                 int n = s.Length;
                 Assert.Contains("[Logout] [Cancel]", s[n - 5]);
@@ -33,7 +33,7 @@ namespace Cyrania.Tests
 
                 // The stored member is gone (the next start is signed out) and the server unbound the
                 // mobile id (signing in again on this phone binds a new one).
-                var next = phone.Run("dialog Not Now", "wait 1800", "tap welcomeloginbtn", "type useremail holder@fans.example",
+                var next = phone.Run("dialog Not Now", "wait 1800", "tap welcomeloginbtn", "type useremail holder@fans.example.com",
                     "type userpassword holder123", "tap loginbtn", "wait 500");
                 Assert.Contains("WelcomeActivity", next[2]);
                 Assert.Contains("HomeActivity", next[next.Length - 1]);
@@ -49,7 +49,7 @@ namespace Cyrania.Tests
         {
             using (var phone = new Phone())
             {
-                var s = phone.Run(Phone.SignIn("holder@fans.example", "holder123",
+                var s = phone.Run(Phone.SignIn("holder@fans.example.com", "holder123",
                     new[] { "wait 1500", "tap MobileIdInfoButton", "dialog Ok" }.Concat(ToSecondPageAndMore).ToArray()));
                 int n = s.Length;
                 Assert.Contains("MobileIdFlipper ViewFlipper page 1 of 2 flipping", s[n - 8]);
@@ -69,7 +69,7 @@ namespace Cyrania.Tests
         {
             using (var phone = new Phone())
             {
-                var s = phone.Run(Phone.SignIn("buyer@fans.example", "buyer123", "wait 1000", "tab Settings", "tap btnAboutCyraNia"));
+                var s = phone.Run(Phone.SignIn("buyer@fans.example.com", "buyer123", "wait 1000", "tab Settings", "tap btnAboutCyraNia"));
                 int n = s.Length;
                 // A member without upcoming events: one page with the no-events text, no barcode, no "more".
                 Assert.Contains("MobileIdFlipper ViewFlipper page 1 of 1", s[n - 3]);
@@ -77,7 +77,7 @@ namespace Cyrania.Tests
                 Assert.DoesNotContain("image bitmap", s[n - 3]);
                 Assert.DoesNotContain("MoreButton", s[n - 3]);
                 Assert.Contains("txtFirstname EditText \"Ben Buyer\"", s[n - 2]);
-                Assert.Contains("txtEmail EditText \"buyer@fans.example\"", s[n - 2]);
+                Assert.Contains("txtEmail EditText \"buyer@fans.example.com\"", s[n - 2]);
                 Assert.Contains("btnDeleteMobileId Button", s[n - 2]);
                 Assert.Contains("AboutCyraNiaActivity", s[n - 1]);
             }
@@ -89,7 +89,7 @@ namespace Cyrania.Tests
             using (var phone = new Phone())
             {
                 var taps = Enumerable.Repeat("tap twoStepText", 10).ToArray();
-                var s = phone.Run(Phone.SignIn("buyer@fans.example", "buyer123",
+                var s = phone.Run(Phone.SignIn("buyer@fans.example.com", "buyer123",
                     new[] { "tab More", "tap AboutCyraNia", "tap btnTerms", "back", "tap btnPrivacyPolicy", "back" }
                         .Concat(taps).Concat(new[] { "back", "tap ContactUs" }).ToArray()));
                 int n = s.Length;
@@ -135,7 +135,7 @@ namespace Cyrania.Tests
             {
                 using (var phone = new Phone(seedFile))
                 {
-                    var s = phone.Run(Phone.SignIn("holder@fans.example", "holder123", ToSecondPageAndMore));
+                    var s = phone.Run(Phone.SignIn("holder@fans.example.com", "holder123", ToSecondPageAndMore));
                     var seats = Regex.Matches(s[s.Length - 1], "\"(Section: [^\"]*)\"").Select(m => m.Groups[1].Value).ToArray();
                     Assert.Equal(new[]
                     {

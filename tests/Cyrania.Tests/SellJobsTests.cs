@@ -6,12 +6,12 @@ namespace Cyrania.Tests
 {
     /// <summary>
     /// Jobs 13 (sell), 14 (my listings: retract, accept the highest bid) and 15 (add a payment card),
-    /// and the rules they rest on. The seed member holder@fans.example has seats 7,8 of event 101 to
-    /// sell and listing 502 (seats 9,10 at $70) with a highest bid of $65 x 2 from buyer@fans.example.
+    /// and the rules they rest on. The seed member holder@fans.example.com has seats 7,8 of event 101 to
+    /// sell and listing 502 (seats 9,10 at $70) with a highest bid of $65 x 2 from buyer@fans.example.com.
     /// </summary>
     public class SellJobsTests
     {
-        static readonly string[] HolderToMyTickets = Phone.SignIn("holder@fans.example", "holder123", "tab Account", "tap PurchaseHistory");
+        static readonly string[] HolderToMyTickets = Phone.SignIn("holder@fans.example.com", "holder123", "tab Account", "tap PurchaseHistory");
 
         /// <summary>Runs the commands and returns what each named one showed.</summary>
         static string Shown(string[] commands, string[] shown, string command)
@@ -42,7 +42,7 @@ namespace Cyrania.Tests
         {
             using (var phone = new Phone())
             {
-                var c = Phone.SignIn("holder@fans.example", "holder123", "tab Account", "tap MyListings", "tap RetractButton", "dialog Ok", "back", "tap PurchaseHistory");
+                var c = Phone.SignIn("holder@fans.example.com", "holder123", "tab Account", "tap MyListings", "tap RetractButton", "dialog Ok", "back", "tap PurchaseHistory");
                 var s = phone.Run(c);
                 Assert.Contains("Seat(s):\t\t 9,10", Shown(c, s, "tap MyListings"));
                 Assert.Contains("You are about to retract this offer", Shown(c, s, "tap RetractButton"));
@@ -58,7 +58,7 @@ namespace Cyrania.Tests
         {
             using (var phone = new Phone())
             {
-                var c = Phone.SignIn("holder@fans.example", "holder123", "tab Account", "tap MyListings", "tap AcceptButton", "dialog Ok", "wait 500",
+                var c = Phone.SignIn("holder@fans.example.com", "holder123", "tab Account", "tap MyListings", "tap AcceptButton", "dialog Ok", "wait 500",
                     "tap acceptBidBtn", "wait 300", "tap MyListings");
                 var s = phone.Run(c);
                 var detail = Shown(c, s, "wait 500");
@@ -135,7 +135,7 @@ namespace Cyrania.Tests
         {
             using (var phone = new Phone())
             {
-                var c = Phone.SignIn("holder@fans.example", "holder123", "tab Buy", "pick list 1", "pick list 0", "wait 300", "tap purchase_continue_btn", "wait 400",
+                var c = Phone.SignIn("holder@fans.example.com", "holder123", "tab Buy", "pick list 1", "pick list 0", "wait 300", "tap purchase_continue_btn", "wait 400",
                     "pick EventConfirmPurchasePayment 1", "type registercardholdername Hana Holder", "pick Spinnercardtype 2",
                     "type registercardnumber 5500-0000-0000-0004", "pick Spinnermonth 1", "pick Spinneryear 1", "type registerCvv 456",
                     "type registerbillingaddress1 1 Main St", "type registercity Seattle", "type registerzip 98101", "tap registerButton",

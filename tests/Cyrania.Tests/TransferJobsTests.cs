@@ -8,7 +8,7 @@ namespace Cyrania.Tests
     /// <summary>Jobs 10-12: My tickets, transfer, pending transfers (recall).</summary>
     public class TransferJobsTests
     {
-        const string Holder = "holder@fans.example", Password = "holder123";
+        const string Holder = "holder@fans.example.com", Password = "holder123";
 
         static readonly string[] ToMyTickets = { "tab Account", "tap PurchaseHistory", "wait 500" };
 
