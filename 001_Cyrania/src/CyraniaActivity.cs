@@ -93,7 +93,7 @@ namespace Cyrania
 			{
 				RunOnUiThread (() => 
 				{
-					_dialog.Dismiss ();
+					_dialog?.Dismiss ();
 					_dialog = null;
 				});
 			}

@@ -135,6 +135,15 @@ namespace TicketServer
                     ctx.HttpContext.Response.Headers["WWW-Authenticate"] = "Basic realm=\"api\"";
                     return Results.StatusCode(401);
                 }
+                // A member call from a phone whose mobile id is no longer the member's (another phone signed in over it) is 401.
+                var request = ctx.HttpContext.Request;
+                Member caller;
+                lock (store) caller = store.Members.FirstOrDefault(m => m.Id == L(request.Headers["MemberId"].ToString()));
+                if (caller != null && !request.Path.StartsWithSegments("/Login.svc") && caller.MobileId != request.Headers["MobileId"].ToString())
+                {
+                    Console.WriteLine("401: " + request.Path + " from a phone whose mobile id is no longer member " + caller.Id + "'s");
+                    return Results.StatusCode(401);
+                }
                 return await next(ctx);
             });
 

@@ -46,11 +46,22 @@ namespace Cyrania.Tests
         /// <summary>The seller changes listing 501 on the server (as the seller's own app would).</summary>
         static void SellerUpdates(Phone phone, string json)
         {
+            Post(phone, "OfferListings.svc/UpdateOfferListing", json);
+        }
+
+        /// <summary>Another phone signs the buyer in over this one (a forced sign-in), as that phone's app would.</summary>
+        static void BuyerSignsInElsewhere(Phone phone)
+        {
+            Post(phone, "Login.svc", "{\"EmailAddress\":\"buyer@fans.example.com\",\"Password\":\"buyer123\",\"DeviceIdentifier\":\"another-phone\",\"ForceCreateMobileIdentificationNumber\":true}");
+        }
+
+        static void Post(Phone phone, string route, string json)
+        {
             using (var http = new HttpClient())
             {
                 http.DefaultRequestHeaders.Authorization = new System.Net.Http.Headers.AuthenticationHeaderValue("Basic",
                     Convert.ToBase64String(Encoding.ASCII.GetBytes("mobileapp:YOUR_API_PASSWORD")));
-                var answer = http.PostAsync(phone.ServerUrl + "OfferListings.svc/UpdateOfferListing",
+                var answer = http.PostAsync(phone.ServerUrl + route,
                     new StringContent(json, Encoding.UTF8, "application/json")).Result.Content.ReadAsStringAsync().Result;
                 Assert.Contains("\"StatusCode\":\"200\"", answer);
             }
@@ -122,6 +133,32 @@ namespace Cyrania.Tests
         }
 
         [Fact]
+        public void Job18_SignedOutByAnotherPhonesSignInLogsInFromThePurchaseAndReturnsToConfirm()
+        {
+            using (var phone = new Phone())
+            {
+                Func<string, string> takenOver = shown =>
+                {
+                    if (!shown.Contains("AvailableTicketsActivity")) return null;
+                    BuyerSignsInElsewhere(phone);
+                    return "pick list 0";
+                };
+                var s = phone.RunLive(Live(ToTickets(), takenOver, "wait 500", "dialog OK", "tab Buy", "wait 300", "pick list 0", "wait 800",
+                    "pick list 0", "wait 500", "tap purchase_continue_btn", "dialog Ok", "type useremail buyer@fans.example.com",
+                    "type userpassword buyer123", "tap loginbtn", "wait 500", "dialog Continue", "wait 800"));
+                var n = s.Length - 1;
+                Assert.Contains("this mobile device is no longer authorized", s[n - 15]);
+                Assert.Contains("-- tab MobileId: Cyrania.LoginActivity --", s[n - 14]);
+                Assert.Contains("You need to log in to buy tickets.", s[n - 7]);
+                Assert.Contains("LoginActivity", s[n - 6]);
+                Assert.Contains("You are already logged in on another device.", s[n - 2]);
+                Assert.Contains("ConfirmPurchaseActivity", s[n]);
+                Assert.Contains("EventConfirmPurchaseSection TextView \"205\"", s[n]);
+                Assert.Contains("no longer member 2's", phone.ServerLog);
+            }
+        }
+
+        [Fact]
         public void Job19_ConfirmShowsFeesCvvEnablesBuyAndBuyingMakesTheTicketsTheBuyers()
         {
             using (var phone = new Phone())
@@ -167,6 +204,28 @@ namespace Cyrania.Tests
                 Assert.Equal(2, Regex.Matches(phone.ServerLog, @"SMS to 12065550102: \d+").Count);
                 Assert.Contains("-> INVALID", phone.ServerLog);
                 Assert.Contains("-> VALID", phone.ServerLog);
+            }
+        }
+
+        [Fact]
+        public void ListingRetractedOnConfirmToastsItIsGoneAndGoesBackToTheTickets()
+        {
+            using (var phone = new Phone())
+            {
+                Func<string, string> retracted = shown =>
+                {
+                    if (!phone.ServerLog.Contains("-> VALID")) return null;
+                    SellerUpdates(phone, "{\"OfferListingId\":501,\"MemberId\":3,\"QuantityAvailable\":0,\"Action\":\"Retract\"}");
+                    return "wait 100";
+                };
+                var s = phone.RunLive(Live(ToTickets(), ToConfirm, AskCode, Code(phone), "tap continueButton", "dialog Ok", "back", retracted,
+                    "tap EventConfirmPurchaseBtn", "wait 800"));
+                var n = s.Length - 1;
+                Assert.Contains("toast: Sorry, these tickets are no longer available.", s[n - 1] + s[n]);
+                Assert.Contains("AvailableTicketsActivity", s[n]);
+                Assert.Contains("list ListView 1 items", s[n]);
+                Assert.DoesNotContain("crash:", s[n - 1] + s[n]);
+                Assert.DoesNotContain("trade ", phone.ServerLog);
             }
         }
 

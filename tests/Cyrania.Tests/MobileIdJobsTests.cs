@@ -37,7 +37,7 @@ namespace Cyrania.Tests
                     "type userpassword holder123", "tap loginbtn", "wait 500");
                 Assert.Contains("WelcomeActivity", next[2]);
                 Assert.Contains("HomeActivity", next[next.Length - 1]);
-                var mobileIds = Regex.Matches(phone.ServerLog, @"login: holder@fans\.example on device \S+ -> mobile id (\S+)")
+                var mobileIds = Regex.Matches(phone.ServerLog, @"login: holder@fans\.example\.com on device \S+ -> mobile id (\S+)")
                     .Select(m => m.Groups[1].Value).ToArray();
                 Assert.Equal(2, mobileIds.Length);
                 Assert.NotEqual(mobileIds[0], mobileIds[1]);

@@ -431,8 +431,8 @@ namespace Cyrania.Activities.Inventory
                 }
                 else if (_currentOfferListing.QuantityAvailable == 0)
                 {
-                    FsApplication.ShowExceptionDialog(this, this, Resources.GetString(Resource.String
-                        .ConfirmPurchaseTicketsNoLongerAvailable));
+                    RunOnUiThread(() => FsApplication.ShowToast(this, Resources.GetString(Resource.String
+                        .ConfirmPurchaseTicketsNoLongerAvailable)));
                     GoToAvaliableTicketsActivity(originalOfferListingInfo.Event);
                 }
                 else
@@ -442,8 +442,8 @@ namespace Cyrania.Activities.Inventory
             }
             else
             {
-                FsApplication.ShowExceptionDialog(this, this,
-                    Resources.GetString(Resource.String.ConfirmPurchaseTicketsNoLongerAvailable));
+                RunOnUiThread(() => FsApplication.ShowToast(this,
+                    Resources.GetString(Resource.String.ConfirmPurchaseTicketsNoLongerAvailable)));
                 GoToAvaliableTicketsActivity(originalOfferListingInfo.Event);
             }
         }
