@@ -58,22 +58,30 @@ namespace Cyrania.Tests
             }
         }
 
+        /// <summary>Two pending transfers (seats 7,8, then, after My tickets reloads, the row left: 21,22);
+        /// the buttons after each reload act on their own rows: both recalls succeed and all seats come back.</summary>
         [Fact]
         public void Job12_PendingTransferListedRecallConfirmReloadsAndTicketsComeBack()
         {
             using (var phone = new Phone())
             {
                 var s = phone.Run(SignedIn(TransferToCarla.Concat(new[] { "tap previewBtn", "wait 500", "tap btn_confirm_transfer", "wait 500",
-                    "back", "tap TransferHistory", "tap RecallButton", "dialog Ok", "wait 300", "back", "tap PurchaseHistory", "wait 500" }).ToArray()));
+                    "tap ivEventTransfered", "wait 500", "pick recentTransferSpinner 2", "check 21", "check 22", "tap previewBtn", "wait 500", "tap btn_confirm_transfer", "wait 500",
+                    "back", "tap TransferHistory", "tap RecallButton", "dialog Ok", "wait 300", "tap RecallButton", "dialog Ok", "wait 300",
+                    "back", "tap PurchaseHistory", "wait 500" }).ToArray()));
                 var n = s.Length;
-                Assert.Contains("MyPendingTransferActivity", s[n - 7]);
-                Assert.Contains("Transfer To: Carla Friend", s[n - 7]);
+                Assert.Contains("Seat(s): 21,22", s[n - 15]);
+                Assert.Contains("MyPendingTransferActivity", s[n - 10]);
+                Assert.Contains("\"Seat(s):\t\t 7,8\"", s[n - 10]);
+                Assert.Contains("\"Seat(s):\t\t 21,22\"", s[n - 10]);
+                Assert.Contains("[Ok] [Cancel]", s[n - 9]);
                 Assert.Contains("\"Seat(s):\t\t 7,8\"", s[n - 7]);
+                Assert.DoesNotContain("21,22", s[n - 7]);
                 Assert.Contains("[Ok] [Cancel]", s[n - 6]);
                 Assert.DoesNotContain("Carla Friend", s[n - 5]);
                 Assert.Contains("empty TextView", s[n - 4]);
-                Assert.Contains("Harbor Sharks vs Bay Gulls", s[n - 1]);
                 Assert.Contains("Seat(s)\t: 7,8", s[n - 1]);
+                Assert.Contains("Seat(s)\t: 21,22", s[n - 1]);
             }
         }
 

@@ -147,7 +147,7 @@ namespace Android.Widget
 
         public event EventHandler<CheckedChangeEventArgs> CheckedChange;
 
-        public void Toggle() { Checked = !Checked; }
+        public virtual void Toggle() { Checked = !Checked; }
 
         public override bool PerformClick()
         {
@@ -172,6 +172,9 @@ namespace Android.Widget
     {
         public RadioButton(Context context) : base(context) { }
         public RadioButton(Context context, Android.Util.IAttributeSet attrs) : base(context, attrs) { }
+
+        // A radio button's toggle only checks it.
+        public override void Toggle() { if (!Checked) base.Toggle(); }
     }
 
     public class ToggleButton : CompoundButton
@@ -669,7 +672,7 @@ namespace Android.Widget
         protected AbsListView(Context context, Android.Util.IAttributeSet attrs) : base(context, attrs) { }
     }
 
-    // Builds a row for each adapter item (between the header and footer views) whenever the data changes.
+    // Builds a row for each adapter item (between the header and footer views) whenever the adapter or its data changes.
     public class ListView : AbsListView
     {
         readonly List<View> _headers = new List<View>();
@@ -691,7 +694,8 @@ namespace Android.Widget
         public void AddHeaderView(View v) { _headers.Add(v); Rebuild(); }
         public void AddFooterView(View v) { _footers.Add(v); Rebuild(); }
 
-        internal override void OnAdapterChanged() { Rebuild(); }
+        // A new adapter starts from no recycled rows; a data change of the same adapter reuses them.
+        internal override void OnAdapterChanged() { _rows = new List<View>(); Rebuild(); }
 
         internal override void OnDataChanged()
         {
