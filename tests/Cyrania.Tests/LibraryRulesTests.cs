@@ -49,6 +49,14 @@ namespace Cyrania.Tests
         }
 
         [Fact]
+        public void ServerIndexOfANewListIsTheStoredOne()
+        {
+            var servers = new Zennerio.Mobile.Logic.APIServers("phone", "android");
+            var stored = new Zennerio.Mobile.Logic.APIServers("phone", "android").SelectedAPIServer;
+            Assert.Equal(stored.APIServerURL, servers.APIServerList[servers.SelectedAPIServerIndex].APIServerURL);
+        }
+
+        [Fact]
         public void VerifyParserReadsCodeState()
         {
             var parser = new JsonDotNetVerifyResponseParser();

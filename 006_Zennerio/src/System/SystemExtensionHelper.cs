@@ -12,7 +12,7 @@ namespace System
     {
         private static readonly Regex _Emails = new Regex(@"[a-z0-9!#$%&'*+/=?^_`{|}~-]+(?:\.[a-z0-9!#$%&'*+/=?^_`{|}~-]+)*@(?:[a-z0-9](?:[a-z0-9-]*[a-z0-9])?\.)+(?:[A-Z]{2}|com|org|net|edu|gov|mil|biz|info|mobi|name|aero|asia|jobs|museum)\b", RegexOptions.IgnoreCase);
         private static readonly Regex _Phones = new Regex(@"\(?([0-9]{3})\)?[-. ]?([0-9]{3})[-. ]?([0-9]{4})");
-        private static readonly Regex _CanadaZip = new Regex("[a-z0-9]+", RegexOptions.IgnoreCase);
+        private static readonly Regex _CanadaZip = new Regex("^[a-z][0-9][a-z] ?[0-9][a-z][0-9]$", RegexOptions.IgnoreCase);
         
         public static bool IsAnEmail(this string src)
         {

@@ -59,10 +59,10 @@ namespace Zennerio.Mobile.Logic
         {
             get
             {
-                // Depends on _selectedAPIServer already being set by the getter or setter of
-                // SelectedAPIServer; the index is found by matching the URL.
+                // Reads the stored server through SelectedAPIServer; the index is found by matching
+                // the URL.
                 _selectedAPIServerIndex = _list.Select((objValue, objIndex) => new { objValue, objIndex })
-                            .Where(z => z.objValue.APIServerURL == _selectedAPIServer.APIServerURL)
+                            .Where(z => z.objValue.APIServerURL == SelectedAPIServer.APIServerURL)
                             .Select(z => z.objIndex)
                             .First();
                 return _selectedAPIServerIndex;
@@ -95,7 +95,7 @@ namespace Zennerio.Mobile.Logic
             tmpList.Add(new APIServerConfig() { DisplayName = "qa3-api.ticketing.example", APIServerURL = "https://qa3-api.ticketing.example/", CyraNiaURL = "https://qa3-fs.ticketing.example/", UserId = "mobileapp", Password = "YOUR_TEST_API_PASSWORD", DeviceId = device, DeviceType = type });
             tmpList.Add(new APIServerConfig() { DisplayName = "sso-dev.partner.example", APIServerURL = "https://sso-dev.partner.example/flashapi/", CyraNiaURL = "https://sso-dev.partner.example/cyrania/", UserId = "YOUR_PARTNER_USER_ID", Password = "YOUR_PARTNER_API_PASSWORD", DeviceId = device, DeviceType = type });
 
-            tmpList.Add(new APIServerConfig() { DisplayName = "stage.ticketing.example/api", APIServerURL = "http://stage.ticketing.example/api/", CyraNiaURL = "https://stage-seats.example/cyrania", UserId = "mobileapp", Password = "YOUR_API_PASSWORD", DeviceId = device, DeviceType = type });
+            tmpList.Add(new APIServerConfig() { DisplayName = "stage.ticketing.example/api", APIServerURL = "https://stage.ticketing.example/api/", CyraNiaURL = "https://stage-seats.example/cyrania", UserId = "mobileapp", Password = "YOUR_API_PASSWORD", DeviceId = device, DeviceType = type });
             tmpList.Add(new APIServerConfig() { DisplayName = "st2.ticketing.example/api", APIServerURL = "https://st2-api.ticketing.example/", CyraNiaURL = "https://st2-fs.ticketing.example/", UserId = "mobileapp", Password = "YOUR_TEST_API_PASSWORD", DeviceId = device, DeviceType = type });
             tmpList.Add(new APIServerConfig() { DisplayName = "localhost", APIServerURL = "http://10.10.15.147/Api/", CyraNiaURL = "https://dev3-fs.ticketing.example/", UserId = "mobileapp", Password = "YOUR_TEST_API_PASSWORD", DeviceId = device, DeviceType = type });
 

@@ -28,13 +28,19 @@ namespace Zennerio.Mobile.Logic
         #region LOG METHODS
         public void Log(global::Api.Log logitem)
         {
-            LogQueue.Enqueue(logitem);
+            lock (LogQueue)
+            {
+                LogQueue.Enqueue(logitem);
+            }
         }
 
         public void Log(string category, global::Api.LogLevel logLevel, string message)
         {
             global::Api.Log log = new global::Api.Log {Category = category, Level = logLevel, Message = message};
-            LogQueue.Enqueue(log);
+            lock (LogQueue)
+            {
+                LogQueue.Enqueue(log);
+            }
         }
         #endregion
 

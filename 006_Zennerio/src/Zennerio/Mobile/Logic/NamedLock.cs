@@ -52,10 +52,17 @@ namespace Zennerio.Mobile.Logic
                 // which keeps the entry alive for this waiter.
                 refCount.AddRef();
                 Monitor.Exit(_lockCollection);
-                // On timeout the raised count is not released, so the entry for this name stays in
-                // the dictionary from then on.
+                // On timeout the raised count is released again, and the entry removed if no one
+                // else holds or waits for it.
                 if (false == Monitor.TryEnter(refCount, timeout))
                 {
+                    lock (_lockCollection)
+                    {
+                        if (0 == refCount.Release())
+                        {
+                            _lockCollection.Remove(name);
+                        }
+                    }
                     throw new TimeoutException
                         (string.Format("Timeout while waiting for lock on {0}", name));
                 }
