@@ -150,7 +150,7 @@ namespace Cyrania
 		/// </summary>
 		private void _loginBtn_Click (object sender, EventArgs e)
 		{
-            toast = new AlertDialog.Builder(this);
+            var toast = new AlertDialog.Builder(this);
 			
 			string username = _email.Text;
 			string password = _password.Text;
@@ -284,7 +284,7 @@ namespace Cyrania
 		private void _forgotPassword_Click (object sender, EventArgs e)
 		{
 			GAManager.SendEvent("Button", "Tapped","Login Forgot Password", null);
-            toast = new AlertDialog.Builder(this);
+            var toast = new AlertDialog.Builder(this);
 			string username = _email.Text;
 
 			ReturnLookups loginReturnValue = new ReturnLookups ();

@@ -56,9 +56,9 @@ namespace Cyrania
 
                 if (vw != null)
                 {
-                    // Orders by string, so "10" sorts before "9" in section, row and seat. Throws
-                    // if ticketInfoList is null.
-                    var listItems = listings.SelectMany(g => g.Tickets).ToList().OrderBy(o => o.Section).ThenBy(r => r.Row).ThenBy(s => s.Seat).ToList();
+                    // Orders sections by name, rows and seats by NumericValue, so seat "9" sorts
+                    // before "10". Throws if ticketInfoList is null.
+                    var listItems = listings.SelectMany(g => g.Tickets).ToList().OrderBy(o => o.Section).ThenBy(r => SystemExtensionHelper.NumericValue(r.Row ?? string.Empty)).ThenBy(s => SystemExtensionHelper.NumericValue(s.Seat ?? string.Empty)).ToList();
 
                     vw.Adapter = new SeatLocatorListAdapter(listItems, this);
                 }

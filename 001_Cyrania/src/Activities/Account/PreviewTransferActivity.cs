@@ -123,7 +123,7 @@ namespace Cyrania.Activities.Account
         private string FormatSeats(TransferInfo transferInfo)
         {
             var response = GetString(Resource.String.txt_seat);
-            var seat = string.Join(",", transferInfo.Tickets.Select(t => t.Seat));
+            var seat = string.Join(",", transferInfo.Tickets.Where(t => !string.IsNullOrEmpty(t.Seat)).Select(t => t.Seat));
             return response + (string.IsNullOrEmpty(seat) ? GetString(Resource.String.txt_seat_ga) : seat);
         }
     }

@@ -761,16 +761,14 @@ namespace Cyrania.Activities.Inventory
 
         /// <summary>
         /// Filters run in this order: price cap, then section, then quantity, then the current
-        /// sort. Callers must ensure _tickets is non-empty, because Min would throw on an empty
-        /// sequence.
+        /// sort. Callers must ensure _tickets is loaded and LoadUI has set lowPrice.
         /// </summary>
         private void ApplyFilter()
         {
 
             var highestPrice = _priceseek.Progress;
-            // The base here is the raw minimum ask, not the floored lowPrice used by the slider,
-            // so the cap can sit up to one unit higher than the label shows.
-            var highest = _tickets.Min(x => x.AskPrice) + highestPrice;
+            // The base is the floored lowPrice used by the slider and its label.
+            var highest = lowPrice + highestPrice;
             var criteriaResults = _tickets.Where(x => x.AskPrice <= highest);
 
             var pos = _ticketquantityspinner.SelectedItemPosition;
