@@ -186,6 +186,24 @@ namespace Cyrania.Tests
             }
         }
 
+        /// <summary>The buyer adds a MasterCard (CVV 456), picks it, then the Visa again: the Visa is charged.</summary>
+        [Fact]
+        public void Job19_CardPickedBackIsTheCardCharged()
+        {
+            using (var phone = new Phone())
+            {
+                var s = phone.RunLive(Live(ToTickets(), ToConfirm, AskCode, Code(phone), "tap continueButton", "dialog Ok", "back",
+                    "pick EventConfirmPurchasePayment 1", "type registercardholdername Ben Buyer", "pick Spinnercardtype 2",
+                    "type registercardnumber 5500-0000-0000-0004", "pick Spinnermonth 12", "pick Spinneryear 2", "type registerCvv 456",
+                    "type registerbillingaddress1 1 Main St", "type registercity Seattle", "type registerzip 98101", "tap registerButton", "wait 500",
+                    "pick EventConfirmPurchasePayment 1", "pick EventConfirmPurchasePayment 0", "tap EventConfirmPurchaseBtn", "wait 800"));
+                var n = s.Length - 1;
+                Assert.Contains("\"Visa ending in 1111\" | \"MasterCard ending in 0004\"", s[n - 4]);
+                Assert.Contains("toast: Congratulations! You have successfully bought the ticket(s)!", s[n - 1] + s[n]);
+                Assert.Contains("2 tickets to member 2", phone.ServerLog);
+            }
+        }
+
         [Fact]
         public void Job20_PhoneVerificationSendsACodeRefusesAWrongOneOffersResendAndVerifies()
         {
@@ -236,8 +254,9 @@ namespace Cyrania.Tests
             {
                 // First load: price ascending. A column tap cycles none -> descending -> ascending.
                 var s = phone.Run(ToTickets(then: new[] { "tap pricecol", "tap pricecol", "tap availcol", "type priceseek 10",
-                    "type priceseek 25", "pick ticketquantityspinner 4", "pick ticketquantityspinner 0", "pick filterSectionSpinner 2" }));
-                var n = s.Length - 1;
+                    "type priceseek 25", "pick ticketquantityspinner 4", "pick ticketquantityspinner 0", "pick filterSectionSpinner 2",
+                    "tap availcol", "tap availcol", "pick ticketquantityspinner 2" }));
+                var n = s.Length - 4;
                 Assert.Contains("$45.00", Row(s[n - 8], 0));
                 Assert.Contains("$70.00", Row(s[n - 6], 0));
                 Assert.Contains("$45.00", Row(s[n - 6], 1));
@@ -252,6 +271,9 @@ namespace Cyrania.Tests
                 Assert.Contains("list ListView 2 items", s[n - 1]);
                 Assert.Contains("list ListView 1 items", s[n]);
                 Assert.Contains("\"205\"", Row(s[n], 0));
+                // Sort cleared by the third tap, then a filter: the section still holds.
+                Assert.Contains("list ListView 1 items", s[n + 3]);
+                Assert.Contains("\"205\"", Row(s[n + 3], 0));
             }
         }
 

@@ -699,7 +699,7 @@ namespace Cyrania.Activities.Inventory
 
         /// <summary>
         /// This always rebinds the adapter, even when the order is unchanged. With direction None,
-        /// the list is rebuilt from _tickets.
+        /// the filtered tickets are shown in the order of _tickets.
         /// </summary>
         private void SortList()
         {
@@ -713,7 +713,7 @@ namespace Cyrania.Activities.Inventory
                     BindTable(SortDescendingBy(_sortField).ToList());
                     break;
                 case SortDirection.None:
-                    BindTable(_tickets.ToList());
+                    BindTable(_tickets.Where(_uiBoundTickets.Contains).ToList());
                     break;
             }
         }

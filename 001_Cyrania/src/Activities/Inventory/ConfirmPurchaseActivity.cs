@@ -121,12 +121,13 @@ namespace Cyrania.Activities.Inventory
             if (settled)
             {
                 GAManager.SendEvent("Button", "Tapped", "Confirm Payment");
-                // Choosing the add-card entry opens AddPaymentActivity, but execution does not
-                // stop there, so the purchase check below still runs.
+                // Choosing the add-card entry opens AddPaymentActivity instead of buying; the
+                // buyer picks the new card and taps buy again.
                 if (_confirmPayment.SelectedItemPosition == _confirmPayment.Adapter.Count - 1)
                 {
                     var intent = new Intent(this, typeof (AddPaymentActivity));
                     StartActivityForResult(intent, 1);
+                    return;
                 }
 
                 // _purchasing blocks a second concurrent purchase from repeated taps. It is reset
@@ -162,10 +163,11 @@ namespace Cyrania.Activities.Inventory
         {
 
             GAManager.SendEvent("Picker", "Selected", "Payment Selected");
-            // Position 0 is the first filtered card, which GetCreditCards already set as
-            // _chosenCard, so nothing needs to change here.
+            // Position 0 is the first filtered card: nothing opens, but it becomes _chosenCard
+            // again, as the buyer may come back to it from another card.
             if (itemSelectedEventArgs.Position == 0)
             {
+                _chosenCard = _creditCards.Find(x => x.DisplayName == _confirmPayment.Adapter.GetItem(0).ToString());
                 return;
             }
             if (itemSelectedEventArgs.Position == _confirmPayment.Adapter.Count - 1) //Add
