@@ -183,11 +183,11 @@ namespace Cyrania
 
             FsApplication.Logic.GetCreditCards(out cards);
 
-            // Takes the first card; with no cards on file cards[0] throws and the transfer is
-            // never attempted.
-            CyraNia.F.Services.Account.SettlementMethodInfo card = cards[0];
+            // Takes the first card; with no cards on file the transfer is tried without one, and
+            // the server's answer is shown below.
+            CyraNia.F.Services.Account.SettlementMethodInfo card = cards.FirstOrDefault();
 
-            _transferInfo.SettlementMethodId = card.SettlementMethodId;
+            _transferInfo.SettlementMethodId = card?.SettlementMethodId;
 
             List<string> messages = new List<string>();
             var res = FsApplication.Logic.Tranfer(_transferInfo, out messages);

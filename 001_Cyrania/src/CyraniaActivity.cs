@@ -66,15 +66,15 @@ namespace Cyrania
 		
 
 		/// <summary>
-		/// At most one dialog at a time; the null check runs on the calling thread, before the
-		/// dialog is built on the UI thread.
+		/// At most one dialog at a time; the null check runs on the UI thread, in the order the
+		/// calls were made, just before the dialog is built.
 		/// </summary>
 		public void ShowLoading(string message)
 		{
-			if (_dialog != null)
-				return;
 			RunOnUiThread (() => 
 			{
+				if (_dialog != null)
+					return;
 				_dialog = new ProgressDialog(this, Resource.Style.DialogTheme);
 				_dialog.SetMessage (message);
 				_dialog.SetCanceledOnTouchOutside(false);
@@ -84,19 +84,16 @@ namespace Cyrania
 		}
 
 		/// <summary>
-		/// The field is cleared only when the UI-thread callback runs, so a ShowLoading call right
-		/// after may still see the old dialog.
+		/// Runs on the UI thread after any ShowLoading called before it, so the dialog that call
+		/// shows is the one dismissed.
 		/// </summary>
 		public void HideLoading()
 		{
-			if (_dialog != null)
+			RunOnUiThread (() => 
 			{
-				RunOnUiThread (() => 
-				{
-					_dialog?.Dismiss ();
-					_dialog = null;
-				});
-			}
+				_dialog?.Dismiss ();
+				_dialog = null;
+			});
 		}
 
 		/// <summary>

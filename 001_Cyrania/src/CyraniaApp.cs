@@ -28,7 +28,6 @@ namespace Cyrania
         /// </summary>
         private int _eventFlipInterval = 5000;
         int _dataMatrixCodeSize = 150;
-        private AlertDialog.Builder _dialogBuildObj;
         private PowerManager.WakeLock _wakeLock;
 
         public CyraniaApp(System.IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer)
@@ -188,23 +187,23 @@ namespace Cyrania
         }
 
         /// <summary>
-        /// Every dialog method shares one builder field, so a second dialog built before the first
-        /// button press replaces the builder that the first dialog's handlers dispose.
+        /// Each dialog method builds, shows and disposes its own builder, so dialogs asked for in
+        /// quick succession do not meet.
         /// </summary>
         public void ShowGeneralYesNoDialog(Android.Content.Context context, Activity activity, string message, EventHandler<DialogClickEventArgs> okayAction, EventHandler<DialogClickEventArgs> cancelAction, string title = "CyraNia Message", string okButtonText = "OK", string cancelButtonText = "CANCEL")
         {
-            _dialogBuildObj = new AlertDialog.Builder(context);
-            _dialogBuildObj.SetTitle(title);
-            _dialogBuildObj.SetMessage(message);
-            _dialogBuildObj.SetPositiveButton(okButtonText, (dlgSender, dlgEvt) =>
+            var dialogBuildObj = new AlertDialog.Builder(context);
+            dialogBuildObj.SetTitle(title);
+            dialogBuildObj.SetMessage(message);
+            dialogBuildObj.SetPositiveButton(okButtonText, (dlgSender, dlgEvt) =>
             {
                 okayAction.Invoke(dlgSender, dlgEvt);
-                _dialogBuildObj.Dispose();
+                dialogBuildObj.Dispose();
             });
-            _dialogBuildObj.SetNegativeButton(cancelButtonText, (dlgSender, dlgEvt) =>
+            dialogBuildObj.SetNegativeButton(cancelButtonText, (dlgSender, dlgEvt) =>
             {
                 cancelAction.Invoke(dlgSender, dlgEvt);
-                _dialogBuildObj.Dispose();
+                dialogBuildObj.Dispose();
             });
 
             // The dialog is shown only when an activity is given; with null it is built but never
@@ -213,31 +212,31 @@ namespace Cyrania
             {
                 activity.RunOnUiThread(() =>
                 {
-                    _dialogBuildObj.Show();
+                    dialogBuildObj.Show();
                 });
             }
         }
 
         public void ShowExceptionDialog(Android.Content.Context context, Activity activity, string message, bool killActivity = false)
         {
-            _dialogBuildObj = new AlertDialog.Builder(context);
-            _dialogBuildObj.SetTitle("Error...");
-            _dialogBuildObj.SetMessage(message);
-            _dialogBuildObj.SetPositiveButton("OK", (c, e) =>
+            var dialogBuildObj = new AlertDialog.Builder(context);
+            dialogBuildObj.SetTitle("Error...");
+            dialogBuildObj.SetMessage(message);
+            dialogBuildObj.SetPositiveButton("OK", (c, e) =>
             {
                 // The activity is closed only when asked and when one is given.
                 if (killActivity && activity != null)
                 {
                     activity.Finish();
                 }
-                _dialogBuildObj.Dispose();
+                dialogBuildObj.Dispose();
             });
 
             if (activity != null)
             {
                 activity.RunOnUiThread(() =>
                 {
-                    _dialogBuildObj.Show();
+                    dialogBuildObj.Show();
                 });
             }
         }
@@ -252,10 +251,10 @@ namespace Cyrania
             // Logout happens at once, before the user sees or confirms the dialog.
             Logic.Logout();
 
-            _dialogBuildObj = new AlertDialog.Builder(context);
-            _dialogBuildObj.SetTitle("Authorization problem...");
-            _dialogBuildObj.SetMessage("It looks like this mobile device is no longer authorized to perform this action. Please login again to proceed.");
-            _dialogBuildObj.SetPositiveButton("OK", (c, e) =>
+            var dialogBuildObj = new AlertDialog.Builder(context);
+            dialogBuildObj.SetTitle("Authorization problem...");
+            dialogBuildObj.SetMessage("It looks like this mobile device is no longer authorized to perform this action. Please login again to proceed.");
+            dialogBuildObj.SetPositiveButton("OK", (c, e) =>
             {
                 var intent = new Android.Content.Intent(context, typeof(HomeActivity));
                 // ClearTask with NewTask removes every screen in the task, so Back cannot reach a
@@ -268,7 +267,7 @@ namespace Cyrania
             {
                 activity.RunOnUiThread(() =>
                 {
-                    _dialogBuildObj.Show();
+                    dialogBuildObj.Show();
                 });
             }
         }

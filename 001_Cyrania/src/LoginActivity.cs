@@ -179,15 +179,21 @@ namespace Cyrania
             switch (loginResult)
             {
                 // Both results mean the account is active on another device. Continue repeats the
-                // sign-in with force set to true, and the result of that second call is not
-                // checked.
+                // sign-in with force set to true on a worker, and moves on only when that second
+                // call succeeds.
                 case ReturnLookups.MobileIdExist:
                 case ReturnLookups.MobileIdMisMatch:
                     toast.SetMessage("You are already logged in on another device. Continuing will log you out of that device.");
                     toast.SetPositiveButton("Continue", (senders, args) =>
                     {
-                        FsApplication.Logic.LogIn(username, password, true);
                         toast.Dispose();
+                        Task.Factory.StartNew(() => FsApplication.Logic.LogIn(username, password, true)).ContinueWith(res => RunOnUiThread(() =>
+                        {
+                        if (res.Result != ReturnLookups.Success)
+                        {
+                            FsApplication.HandleIssues(this, this, res.Result);
+                            return;
+                        }
                         if (!Intent.GetBooleanExtra("return", false))
                         {
                             // User is coming from the HomeActivity so we will go to the homeActivity afterwards
@@ -210,7 +216,7 @@ namespace Cyrania
                             SetResult(Result.Ok);
                             Finish();
                         }
-
+                        }));
                     });
                     toast.SetNegativeButton("Cancel", (senders, args) =>
                     {

@@ -117,15 +117,17 @@ namespace Cyrania
             {
                 sectionTitle.Text = $"Section: {ticket.Section}  Row: {ticket.Row}  Seat: {ticket.Seat}";
 
-                // Appends instead of assigning, so a reused row keeps the text of earlier tickets;
-                // the view is also hidden but never shown again when a later ticket has info.
-                tvExternalSeatInfo.Text += ticket.ExternalSeatInfo1;
+                tvExternalSeatInfo.Text = ticket.ExternalSeatInfo1;
 
             }
 
             if (string.IsNullOrEmpty(ticket.ExternalSeatInfo1))
             {
                 tvExternalSeatInfo.Visibility = ViewStates.Gone;
+            }
+            else
+            {
+                tvExternalSeatInfo.Visibility = ViewStates.Visible;
             }
 
             return view;

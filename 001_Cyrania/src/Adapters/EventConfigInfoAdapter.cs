@@ -125,6 +125,7 @@ namespace Cyrania.Adapters
 
             // Clears any bitmap left from the row's previous position until the new image arrives.
             image.SetBackgroundColor(Color.White);
+            image.SetImageBitmap(null);
 
             // EventConfigId must have a value; .Value throws if it is null.
             QueueImage(eventInfo.EventConfigId.Value, bytes =>

@@ -37,9 +37,9 @@ namespace Cyrania.Adapters
             _context = context;
             _items = items;
             _app = _context.Application as CyraniaApp;
-            // Subscribes to a static event, so every adapter created stays subscribed; each one
-            // raises its refresh and finishes its own activity when a bid detail screen closes.
-            BidDetailActivity.Finished += (sender, args) =>
+            // Replaces the handler on the static field, so only the newest adapter (the list on
+            // screen) raises its refresh and finishes its activity when a bid detail screen closes.
+            BidDetailActivity.Finished = (sender, args) =>
             {
                 if (RefreshRequired != null)
                     RefreshRequired(this, null);

@@ -100,8 +100,8 @@ namespace Cyrania.Adapters
             }
 
             var tickets = _items.ElementAt(position);
-            // Rows with no tickets show only the event name and date; the buttons keep the Tag
-            // from an earlier binding and no image is loaded.
+            // Rows with no tickets show only the event name and date, with no buttons and no
+            // image.
             var ticket = tickets.Tickets.FirstOrDefault();
 
             view.FindViewById<TextView>(Resource.Id.tvTicketEventName).Text = tickets.Event.Name;
@@ -206,6 +206,17 @@ namespace Cyrania.Adapters
 
                 view.FindViewById<ImageView>(Resource.Id.ivEventSold).Tag = position;
                 view.FindViewById<ImageView>(Resource.Id.ivEventTransfered).Tag = position;
+            }
+            else
+            {
+                // A recycled row drops what it showed for another group.
+                foreach (var id in new[] { Resource.Id.tvEventTicketNeighborhood, Resource.Id.tvTicketEventVenueName, Resource.Id.tvTicketRowInfo, Resource.Id.tvTicketSectionInfo, Resource.Id.tvTicketSeatInfo })
+                    view.FindViewById<TextView>(id).Text = string.Empty;
+                foreach (var id in new[] { Resource.Id.saleBtnholder, Resource.Id.transferBtnholder, Resource.Id.ViewTrackViewTransfer })
+                    if (view.FindViewById(id) != null)
+                        view.FindViewById(id).Visibility = ViewStates.Gone;
+                view.FindViewById<LinearLayout>(Resource.Id.BackgroundContainer).Tag = position;
+                view.FindViewById<LinearLayout>(Resource.Id.BackgroundContainer).SetBackgroundColor(Color.White);
             }
          
            return view;

@@ -18,10 +18,10 @@ namespace Cyrania.Controls
     {
         public Action<int> MOnClickListenerExternal;
         /// <summary>
-        /// Static, so all instances share a single index. It starts at 0, which matches the first
-        /// button being set up with the selected look.
+        /// Each control keeps its own index. It starts at 0, which matches the first button being
+        /// set up with the selected look.
         /// </summary>
-        private static int _mSelectedButtonIndex;
+        private int _mSelectedButtonIndex;
         private readonly int _mBtnPaddingBottom;
         private readonly int _mBtnPaddingTop;
         private readonly List<string> _mButtonTitles = new List<string>();

@@ -528,9 +528,12 @@ namespace Cyrania.Activities.Account
         /// </summary>
         private void GetNextEvent()
 		{
-			// Guest-list-only accounts get a single placeholder page and no event lookup.
+			// Guest-list-only accounts get a single placeholder page and no event lookup; the
+			// views change on the UI thread, as in ShowNextEvents.
 			if (FsApplication.Logic.GuestListOnly)
 			{
+				RunOnUiThread(() =>
+				{
 				FindViewById<TextView>(Resource.Id.NextBarcodeEvent).Text = string.Empty;
 				FindViewById<TextView>(Resource.Id.NextBarcodeEvent).Visibility = ViewStates.Gone;
 				FindViewById<TextView>(Resource.Id.NextBarcodeEventDescription).Visibility = ViewStates.Gone;
@@ -544,6 +547,7 @@ namespace Cyrania.Activities.Account
                 guestListOnlyInfo.VenueName = string.Empty;
                 CreateEventFlipperView(new Tuple<EventConfigInfo, List<GroupedTicketInfo>>(guestListOnlyInfo, null), 0, _eventFlipper);
                 _eventFlipper.DisplayedChild = 0;
+				});
                 return;
             }
 

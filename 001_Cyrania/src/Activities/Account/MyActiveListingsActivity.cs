@@ -46,9 +46,9 @@ namespace Cyrania.Activities.Account
 
         protected override void OnResume()
         {
-            // This runs synchronously on the UI thread. It is in addition to the background load
-            // started in OnCreate, so the first display loads twice.
-            LoadData();
+            // This runs on a worker, as LoadData calls the service. It is in addition to the
+            // background load started in OnCreate, so the first display loads twice.
+            Task.Factory.StartNew(LoadData);
 
             base.OnResume();
 

@@ -49,9 +49,9 @@ namespace Cyrania.Activities.Account
 
         protected override void OnResume()
         {
-            // This load blocks the UI thread until GetMyPendingTransfers returns.
-            LoadPendingTickets();
-            RunOnUiThread(LoadUI);
+            // This load runs on a worker; the list is rebound once GetMyPendingTransfers returns.
+            Task.Factory.StartNew(LoadPendingTickets)
+              .ContinueWith(res => RunOnUiThread(LoadUI));
 
             base.OnResume();
 

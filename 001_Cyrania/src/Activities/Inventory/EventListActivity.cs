@@ -123,12 +123,12 @@ namespace Cyrania.Activities.Inventory {
         _segmentedButton.MOnClickListenerExternal(lastSelectedIndex);
       }else {
         // With no saved choice, try Performance if Sports is empty, then go back to Sports if that
-        // is empty too.
-        if (ListAdapter.Count == 0)
+        // is empty too. No adapter means the load failed and was already reported.
+        if (ListAdapter != null && ListAdapter.Count == 0)
         {
             _segmentedButton.MOnClickListenerExternal(1);
         }
-        if (ListAdapter.Count == 0)
+        if (ListAdapter != null && ListAdapter.Count == 0)
         {
             _segmentedButton.MOnClickListenerExternal(0);
         }

@@ -22,12 +22,13 @@ namespace Cyrania.Activities.Misc
         {
             base.OnCreate(bundle);
 
-			// A nonzero SiteSkinId means a location was already chosen, so the picker is skipped;
-			// Finish does not stop this method, so the layout and loading still run.
+			// A nonzero SiteSkinId means a location was already chosen, so the picker is skipped
+			// and nothing is loaded.
 			if (Zennerio.Mobile.Logic.CyraNia.SiteSkinId != 0) { //User already selected the cyrania location
 				var intent = new Intent(this, typeof(WelcomeActivity));
 				StartActivity(intent);
 				Finish();
+				return;
 			}
 
             SetContentView(Resource.Layout.List);
