@@ -299,7 +299,7 @@ namespace TicketServer
             Get(api, "/Trades.svc/BuyerFeeCalculations", c => store.BuyerFee(L(Q(c, "ol")), (int)L(Q(c, "qtb"))));
             Get(api, "/Trades.svc/SellerFeeCalculations", c =>
             {
-                // The app formats the price with the phone's culture, so "12,5" is read as 12.5 too.
+                // The price is read in the invariant culture; a comma decimal such as "12,5" is read as 12.5 too.
                 decimal price;
                 decimal.TryParse(Q(c, "ppt").Replace(',', '.'), NumberStyles.Float, CultureInfo.InvariantCulture, out price);
                 return store.SellerFee(L(Q(c, "mid")), price, Ids(Q(c, "tics")));

@@ -43,7 +43,8 @@ namespace Cyrania.Tests
             Assert.False("abc".IsAnEmail());
             Assert.True("(555) 123-4567".IsAPhoneNumber());
             Assert.False("12-34".IsAPhoneNumber());
-            Assert.Equal("Soldout.", "<p>Sold&nbsp;<i>out</i></p>".StripHtml());
+            Assert.Equal("Sold out.", "<p>Sold&nbsp;<i>out</i></p>".StripHtml());
+            Assert.Equal("Sold out.", "<p>Sold</p><p>out</p>".StripHtml());
             Assert.Equal("$1234.57", 1234.567m.ToUSCurrencyString());
             Assert.Equal(string.Empty, ((decimal?)null).ToUSCurrencyString());
         }

@@ -16,7 +16,7 @@ namespace Cyrania.Tests
     /// </summary>
     public sealed class Phone : IDisposable
     {
-        static readonly string Root = FindRoot();
+        internal static readonly string Root = FindRoot();
         readonly Process _server;
         readonly List<string> _serverOutput = new List<string>();
 

@@ -1,3 +1,5 @@
+using System;
+using System.IO;
 using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
@@ -124,6 +126,12 @@ namespace Cyrania.Tests
                 Assert.Contains("txt_total_fee TextView \"$5.40\"", s[n - 1]);
                 Assert.Contains("spn_payment_method Spinner \"Visa ending in 1881\"", s[n - 1]);
             }
+            // A buddy whose e-mail has a plus sign is still a buddy: the fee stays waived.
+            var seed = Path.Combine(Path.GetTempPath(), "cyrania-seed-" + Guid.NewGuid().ToString("N") + ".json");
+            File.WriteAllText(seed, File.ReadAllText(Path.Combine(Phone.Root, "stubs/TicketServer/seed.json")).Replace("carla.friend@", "carla+friend@"));
+            using (var phone = new Phone(seed))
+                Assert.Contains("txt_transfer_fee TextView \"$0.00\"", phone.Run(SignedIn(TransferToCarla.Concat(new[] { "tap previewBtn", "wait 500" }).ToArray())).Last());
+            File.Delete(seed);
         }
 
         /// <summary>Two starts of the app list the same pending transfer; one recalls it, then the

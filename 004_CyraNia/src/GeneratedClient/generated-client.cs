@@ -34,27 +34,27 @@ namespace GeneratedClient {
         }
         
         public CyraNia.F.Services.Event.CategoryServiceResponse CreateCategory(CyraNia.F.Services.Event.CategoryInfo categoryInfo) {
-            return this.MakeRequest<CyraNia.F.Services.Event.CategoryServiceResponse>(string.Format("UpdateCategory.xml", categoryInfo), "POST", Zennerio.Mobile.Api.Proxy.RestHelper.RequestType.Json);
+            return this.MakeRequest<CyraNia.F.Services.Event.CategoryInfo, CyraNia.F.Services.Event.CategoryServiceResponse>("CreateCategory", "POST", Zennerio.Mobile.Api.Proxy.RestHelper.RequestType.Json, categoryInfo);
         }
         
         public CyraNia.F.Services.Event.CategoryServiceResponse CreateCategoryJson(CyraNia.F.Services.Event.CategoryInfo categoryInfo) {
-            return this.MakeRequest<CyraNia.F.Services.Event.CategoryServiceResponse>(string.Format("CreateCategory.json", categoryInfo), "POST", Zennerio.Mobile.Api.Proxy.RestHelper.RequestType.Json);
+            return this.MakeRequest<CyraNia.F.Services.Event.CategoryInfo, CyraNia.F.Services.Event.CategoryServiceResponse>("CreateCategory.json", "POST", Zennerio.Mobile.Api.Proxy.RestHelper.RequestType.Json, categoryInfo);
         }
         
         public CyraNia.F.Services.Event.CategoryServiceResponse CreateCategoryXml(CyraNia.F.Services.Event.CategoryInfo categoryInfo) {
-            return this.MakeRequest<CyraNia.F.Services.Event.CategoryServiceResponse>(string.Format("CreateCategory.xml", categoryInfo), "POST", Zennerio.Mobile.Api.Proxy.RestHelper.RequestType.Json);
+            return this.MakeRequest<CyraNia.F.Services.Event.CategoryInfo, CyraNia.F.Services.Event.CategoryServiceResponse>("CreateCategory.xml", "POST", Zennerio.Mobile.Api.Proxy.RestHelper.RequestType.Json, categoryInfo);
         }
         
         public CyraNia.F.Services.Event.CategoryServiceResponse UpdateCategory(string categoryId, CyraNia.F.Services.Event.CategoryInfo categoryInfo) {
-            return this.MakeRequest<string, CyraNia.F.Services.Event.CategoryServiceResponse>("", "PUT", Zennerio.Mobile.Api.Proxy.RestHelper.RequestType.Json, categoryId);
+            return this.MakeRequest<CyraNia.F.Services.Event.CategoryInfo, CyraNia.F.Services.Event.CategoryServiceResponse>("", "PUT", Zennerio.Mobile.Api.Proxy.RestHelper.RequestType.Json, categoryInfo);
         }
         
         public CyraNia.F.Services.Event.CategoryServiceResponse UpdateCategoryJson(string categoryId, CyraNia.F.Services.Event.CategoryInfo categoryInfo) {
-            return this.MakeRequest<CyraNia.F.Services.Event.CategoryServiceResponse>(string.Format("UpdateCategory.json", categoryId, categoryInfo), "PUT", Zennerio.Mobile.Api.Proxy.RestHelper.RequestType.Json);
+            return this.MakeRequest<CyraNia.F.Services.Event.CategoryInfo, CyraNia.F.Services.Event.CategoryServiceResponse>("UpdateCategory.json", "PUT", Zennerio.Mobile.Api.Proxy.RestHelper.RequestType.Json, categoryInfo);
         }
         
         public CyraNia.F.Services.Event.CategoryServiceResponse UpdateCategoryXml(string categoryId, CyraNia.F.Services.Event.CategoryInfo categoryInfo) {
-            return this.MakeRequest<CyraNia.F.Services.Event.CategoryServiceResponse>(string.Format("UpdateCategory.xml", categoryId, categoryInfo), "PUT", Zennerio.Mobile.Api.Proxy.RestHelper.RequestType.Json);
+            return this.MakeRequest<CyraNia.F.Services.Event.CategoryInfo, CyraNia.F.Services.Event.CategoryServiceResponse>("UpdateCategory.xml", "PUT", Zennerio.Mobile.Api.Proxy.RestHelper.RequestType.Json, categoryInfo);
         }
     }
     
@@ -209,7 +209,7 @@ namespace GeneratedClient {
         public CyraNia.F.Services.Transfer.TransferFeeCalculationsResponse GetTransferFeeCalculations(string siteSkinId, string fromMemberId, string toEmailAddress, string ticketIds) {
             // ticketIds is a single string placed into tics as given, so any separator between ids
             // is the caller's choice.
-            return this.MakeRequest<CyraNia.F.Services.Transfer.TransferFeeCalculationsResponse>(string.Format("TransferFeeCalculations?ss={0}&mi={1}&tem={2}&tics={3}", siteSkinId, fromMemberId, toEmailAddress, ticketIds), "GET", Zennerio.Mobile.Api.Proxy.RestHelper.RequestType.Json);
+            return this.MakeRequest<CyraNia.F.Services.Transfer.TransferFeeCalculationsResponse>(string.Format("TransferFeeCalculations?ss={0}&mi={1}&tem={2}&tics={3}", siteSkinId, fromMemberId, System.Uri.EscapeDataString(toEmailAddress), ticketIds), "GET", Zennerio.Mobile.Api.Proxy.RestHelper.RequestType.Json);
         }
         
         public CyraNia.F.Services.Utility.ServiceResponse RecallTransfer(string transferActionId, string siteSkinId) {

@@ -269,7 +269,10 @@ namespace Zennerio.Mobile
                     throw new NotSupportedException("Only HMAC SHA1 and SHA256 authentication is currently supported");
             }
 
-            return Convert.ToBase64String(hasher.ComputeHash(bytesToSign));
+            using (hasher)
+            {
+                return Convert.ToBase64String(hasher.ComputeHash(bytesToSign));
+            }
         }
 
         /// <summary>

@@ -72,10 +72,9 @@ namespace Zennerio.Mobile.Api
                 FeeCalculationsResponse feeCalculationsResponse = _tradeServiceClient.GetBuyerFeeCalculations(ApiHelper.SiteSkinId.ToString(), offerListingId.ToString(), quantity.ToString());
                 ApiHelper.ValidateResponse(feeCalculationsResponse, true);
                 decimal connectionFee;
-                // The connection fee arrives as a string in currency format and is parsed with the
-                // device culture. If parsing fails, the fee becomes 0 with no error; for example
-                // "$1.50" parses only where "$" is the culture's currency symbol.
-                decimal.TryParse(feeCalculationsResponse.ConnectionFee, NumberStyles.Currency, CultureInfo.CurrentCulture.NumberFormat, out connectionFee);
+                // The connection fee arrives as a string in US currency format, such as "$1.50" or
+                // "1.50", and is parsed with en-US whatever the device culture.
+                decimal.TryParse(feeCalculationsResponse.ConnectionFee, NumberStyles.Currency, CultureInfo.GetCultureInfo("en-US").NumberFormat, out connectionFee);
 
                 return new Fee
                            {
@@ -222,13 +221,12 @@ namespace Zennerio.Mobile.Api
         {
             try
             {
-                // The price is formatted with the current culture, so a comma-decimal culture
-                // sends "12,5" instead of "12.5". Ticket ids are joined with commas, for example
-                // "4,9,12".
-                FeeCalculationsResponse feeCalculationsResponse = _tradeServiceClient.GetSellerFeeCalculations(ApiHelper.SiteSkinId.ToString(), memberId.ToString(), pricePerTicket.ToString(), string.Join(",", ticketIds));
+                // The price is formatted with the invariant culture, so "12.5" is sent whatever the
+                // device culture. Ticket ids are joined with commas, for example "4,9,12".
+                FeeCalculationsResponse feeCalculationsResponse = _tradeServiceClient.GetSellerFeeCalculations(ApiHelper.SiteSkinId.ToString(), memberId.ToString(), pricePerTicket.ToString(CultureInfo.InvariantCulture), string.Join(",", ticketIds));
                 ApiHelper.ValidateResponse(feeCalculationsResponse, true);
                 decimal connectionFee;
-                decimal.TryParse(feeCalculationsResponse.ConnectionFee, NumberStyles.Currency, CultureInfo.CurrentCulture.NumberFormat, out connectionFee);
+                decimal.TryParse(feeCalculationsResponse.ConnectionFee, NumberStyles.Currency, CultureInfo.GetCultureInfo("en-US").NumberFormat, out connectionFee);
 
                 return new Fee
                            {

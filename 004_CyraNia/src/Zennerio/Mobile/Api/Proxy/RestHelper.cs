@@ -57,12 +57,11 @@ namespace Zennerio.Mobile.Api.Proxy
         public bool AlwaysUseXml { get; set; }
 
         /// <summary>
-        /// Issues a GET with RequestType.Xml. With no custom serializer set, the body is therefore
-        /// read by DataContractSerializer as a byte[], not copied raw.
+        /// Issues a GET with RequestType.Raw, so the body is copied byte for byte.
         /// </summary>
         public byte[] GetBytes(string url)
         {
-            return MakeRequest<byte[]>(url, "GET", RequestType.Xml);
+            return MakeRequest<byte[]>(url, "GET", RequestType.Raw);
         }
 
         /// <summary>
@@ -142,7 +141,7 @@ namespace Zennerio.Mobile.Api.Proxy
             {
                 // Only an HTTP 401 maps to Unauthorized. Other status codes, and failures with no
                 // response at all such as DNS or timeout, become NetworkIssue.
-                HttpWebResponse httpResponse = (wex.Response as HttpWebResponse);
+                using HttpWebResponse httpResponse = (wex.Response as HttpWebResponse);
                 if (httpResponse != null)
                 {
                     if (httpResponse.StatusCode == HttpStatusCode.Unauthorized)
@@ -192,7 +191,7 @@ namespace Zennerio.Mobile.Api.Proxy
             }
             catch (WebException wex)
             {
-                HttpWebResponse httpResponse = (wex.Response as HttpWebResponse);
+                using HttpWebResponse httpResponse = (wex.Response as HttpWebResponse);
                 if (httpResponse != null)
                 {
                     if (httpResponse.StatusCode == HttpStatusCode.Unauthorized)
@@ -216,7 +215,7 @@ namespace Zennerio.Mobile.Api.Proxy
         }
 
         /// <summary>
-        /// Fire-and-forget variant. Any status other than 200 is raised as a WebException here and
+        /// Fire-and-forget variant. Any status outside 2xx is raised as a WebException here and
         /// then wrapped as NetworkIssue by the handler below, since that WebException carries no
         /// Response.
         /// </summary>
@@ -236,7 +235,7 @@ namespace Zennerio.Mobile.Api.Proxy
 
                 using (HttpWebResponse response = SubmitRequest(input, requestType, request))
                 {
-                    if (response.StatusCode != HttpStatusCode.OK)
+                    if ((int)response.StatusCode < 200 || (int)response.StatusCode > 299)
                     {
                         throw new WebException("Error number:" + response.StatusCode);
                     }
@@ -244,7 +243,7 @@ namespace Zennerio.Mobile.Api.Proxy
             }
             catch (WebException wex)
             {
-                HttpWebResponse httpResponse = (wex.Response as HttpWebResponse);
+                using HttpWebResponse httpResponse = (wex.Response as HttpWebResponse);
                 if (httpResponse != null)
                 {
                     if (httpResponse.StatusCode == HttpStatusCode.Unauthorized)
@@ -269,8 +268,8 @@ namespace Zennerio.Mobile.Api.Proxy
 
         /// <summary>
         /// Adds the auth, device and location headers, writes the body if there is one, and returns
-        /// the response. A non-WebException is written to the console and null is returned, so the
-        /// callers then fail on a null response.
+        /// the response. A non-WebException is written to the console and rethrown, so the callers
+        /// wrap the real cause.
         /// </summary>
         private HttpWebResponse SubmitRequest(object value, RequestType requestType, HttpWebRequest request)
         {
@@ -285,10 +284,9 @@ namespace Zennerio.Mobile.Api.Proxy
                 request.Headers.Add("MemberId", ApiHelper.MemberId);
                 request.Headers.Add("MobileId", ApiHelper.MobileId);
                 request.Headers.Add("Token", ApiHelper.Token);
-                // Coordinates use ToString() with the current culture, so a device culture that
-                // uses comma decimals sends values such as "47,5".
-                request.Headers.Add("Lat", ApiHelper.GeoCoordinatesLatitude.ToString());
-                request.Headers.Add("Long", ApiHelper.GeoCoordinatesLongitude.ToString());
+                // Coordinates use the invariant culture, so "47.5" is sent whatever the device culture.
+                request.Headers.Add("Lat", Convert.ToString(ApiHelper.GeoCoordinatesLatitude, System.Globalization.CultureInfo.InvariantCulture));
+                request.Headers.Add("Long", Convert.ToString(ApiHelper.GeoCoordinatesLongitude, System.Globalization.CultureInfo.InvariantCulture));
                 request.Headers.Add("SiteSkinId", ApiHelper.SiteSkinId.ToString());
 
                 foreach (var additionalHeader in Credentials.AdditionalHeaders)
@@ -359,6 +357,7 @@ namespace Zennerio.Mobile.Api.Proxy
             catch (Exception e)
             {
                 Console.WriteLine(e.Message);
+                throw;
             }
 
             return null;
