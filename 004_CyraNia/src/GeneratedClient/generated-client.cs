@@ -1,8 +1,8 @@
 namespace GeneratedClient {
     /// <summary>
     /// Implements ICategoryService over REST. The constructor's URL goes to the RestHelper base,
-    /// and each method supplies only a relative path with its query, an HTTP verb and the request
-    /// type.
+    /// and each method supplies a relative path with its query, an HTTP verb and the request type;
+    /// the create and update calls also send the CategoryInfo as the body.
     /// </summary>
     public class CategoryServiceClient : Zennerio.Mobile.Api.Proxy.RestHelper, CyraNia.F.Services.Event.ICategoryService {
         
