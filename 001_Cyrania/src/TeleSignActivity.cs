@@ -49,7 +49,7 @@ namespace Cyrania
                     // example 1 and "5551234" give "15551234".
                     string fullPhoneString = this.GetCountryCode() + this.phoneEditText.Text;
 
-                    // The number is scored first; a null score stops the flow without a message.
+                    // The number is scored first; a null score or response shows the error message.
                     var scoreInfo = this.teleSignService.ScoreLookup(fullPhoneString, "ATCK");
 
                     if (scoreInfo != null)
@@ -65,6 +65,8 @@ namespace Cyrania
                                 // entered later.
                                 this.ShowValidationScreen(verifyResponse.ReferenceId, fullPhoneString, this.verificationSpinner.SelectedItemPosition);
                             }
+                            else
+                                this.ShowDialog("There was an error trying to register your phone number. Please try again.");
                         }
                         else // Initiate Call
                         {
@@ -74,8 +76,12 @@ namespace Cyrania
                             {
                                 this.ShowValidationScreen(verifyResponse.ReferenceId, fullPhoneString, this.verificationSpinner.SelectedItemPosition);
                             }
+                            else
+                                this.ShowDialog("There was an error trying to register your phone number. Please try again.");
                         }
                     }
+                    else
+                        this.ShowDialog("There was an error trying to register your phone number. Please try again.");
                 }
                 else
                 {

@@ -96,13 +96,15 @@ namespace Cyrania.Tests
         {
             using (var phone = new Phone())
             {
-                var s = phone.Run(ToTickets(then: new[] { "tap bmap", "back", "wait 500", "pick list 0", "wait 300" }));
-                var n = s.Length - 1;
+                var s = phone.Run(ToTickets(then: new[] { "tap bmap", "back", "wait 500", "pick list 0", "wait 300", "back", "wait 500" }));
+                var n = s.Length - 3;
                 Assert.Contains("list ListView 2 items", s[n - 5]);
                 Assert.Contains("$45.00", Row(s[n - 5], 0));
                 Assert.Contains("url: https://www.ticketing.example/venuemaps/1.png", s[n - 4]);
                 Assert.Contains("PurchaseActivity", s[n]);
                 Assert.Contains("purchase_event_title_text TextView \"Harbor Sharks vs Bay Gulls\"", s[n]);
+                // Two resumes (back from the map and from the listing) keep the order cheapest first.
+                Assert.Contains("$45.00", Row(s[n + 2], 0));
             }
         }
 
@@ -187,6 +189,26 @@ namespace Cyrania.Tests
         }
 
         [Fact]
+        public void Job19_AFailedFeeQuoteIsShownAndClosesConfirm()
+        {
+            using (var phone = new Phone())
+            {
+                Func<string, string> soldOut = shown =>
+                {
+                    if (!shown.Contains("PurchaseActivity")) return null;
+                    SellerUpdates(phone, "{\"OfferListingId\":501,\"MemberId\":3,\"QuantityAvailable\":0,\"Action\":\"Retract\"}");
+                    return "tap purchase_continue_btn";
+                };
+                Func<string, string> told = shown => shown.Contains("Something went wrong") ? "wait 300" : null;
+                var s = phone.RunLive(Live(ToTickets(), "pick list 0", "wait 500", soldOut, told, "dialog OK"));
+                var n = s.Length - 1;
+                Assert.Contains("Something went wrong", s[n - 1]);
+                Assert.DoesNotContain("crash:", string.Join("", s));
+                Assert.Contains("PurchaseActivity", s[n]);
+            }
+        }
+
+        [Fact]
         public void Job20_PhoneVerificationSendsACodeRefusesAWrongOneOffersResendAndVerifies()
         {
             using (var phone = new Phone())
@@ -236,8 +258,8 @@ namespace Cyrania.Tests
             {
                 // First load: price ascending. A column tap cycles none -> descending -> ascending.
                 var s = phone.Run(ToTickets(then: new[] { "tap pricecol", "tap pricecol", "tap availcol", "type priceseek 10",
-                    "type priceseek 25", "pick ticketquantityspinner 4", "pick ticketquantityspinner 0", "pick filterSectionSpinner 2" }));
-                var n = s.Length - 1;
+                    "type priceseek 25", "pick ticketquantityspinner 4", "pick ticketquantityspinner 0", "pick filterSectionSpinner 2", "type priceseek 25" }));
+                var n = s.Length - 2;
                 Assert.Contains("$45.00", Row(s[n - 8], 0));
                 Assert.Contains("$70.00", Row(s[n - 6], 0));
                 Assert.Contains("$45.00", Row(s[n - 6], 1));
@@ -252,6 +274,8 @@ namespace Cyrania.Tests
                 Assert.Contains("list ListView 2 items", s[n - 1]);
                 Assert.Contains("list ListView 1 items", s[n]);
                 Assert.Contains("\"205\"", Row(s[n], 0));
+                // The price slider keeps the chosen section.
+                Assert.Contains("list ListView 1 items", s[n + 1]);
             }
         }
 

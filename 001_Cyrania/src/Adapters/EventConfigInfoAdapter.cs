@@ -35,9 +35,10 @@ namespace Cyrania.Adapters
 
         /// <summary>
         /// Created signalled, so the registered wait fires LoadImages at once; LoadImages sets it
-        /// again after each pass, keeping the loop going.
+        /// again after each pass, keeping the loop going until the activity is destroyed.
         /// </summary>
         private AutoResetEvent _reset;
+        private RegisteredWaitHandle _wait;
 
         public EventConfigInfoAdapter(Activity context, IEnumerable<EventConfigInfo> items)
         {
@@ -52,7 +53,7 @@ namespace Cyrania.Adapters
 
             // Timeout -1 waits forever and executeOnlyOnce false keeps the registration alive, so
             // LoadImages runs again each time the event is set.
-            ThreadPool.RegisterWaitForSingleObject(_reset, (state, @out) => LoadImages(), "", -1, false);
+            _wait = ThreadPool.RegisterWaitForSingleObject(_reset, (state, @out) => LoadImages(), "", -1, false);
         }
 
         /// <summary>
@@ -75,7 +76,11 @@ namespace Cyrania.Adapters
             // busy loop.
             Thread.Sleep(50);
 
-            _reset.Set();
+            // Unregistering ends the loop and releases the adapter and its activity.
+            if (_context.IsDestroyed)
+                _wait.Unregister(null);
+            else
+                _reset.Set();
         }
 
         private void QueueImage(long eventConfigId, Action<byte[]> whatToCall)

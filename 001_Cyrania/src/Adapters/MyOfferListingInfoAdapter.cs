@@ -147,10 +147,11 @@ namespace Cyrania.Adapters
             view.FindViewById<Button>(Resource.Id.AcceptButton).Tag = position;
 
             view.FindViewById<LinearLayout>(Resource.Id.BackgroundContainer).SetBackgroundColor(Color.White);
+            view.FindViewById<LinearLayout>(Resource.Id.BackgroundContainer).Tag = position;
             
-            // Loads the branding image at full screen width off the UI thread. Unlike the ticket
-            // adapter there is no position check, so a recycled row can get a late image from an
-            // earlier position.
+            // Loads the branding image at full screen width off the UI thread. As in the ticket
+            // adapter, the position in the container Tag lets a recycled row drop a late image
+            // from an earlier position.
             Task<byte[]>.Factory.StartNew(() =>
             {
                 byte[] bytes;
@@ -167,6 +168,9 @@ namespace Cyrania.Adapters
                 var bytes = r.Result;
 
                 if (bytes == null || bytes.Length == 0)
+                    return;
+
+                if (position != Convert.ToInt32(view.FindViewById<LinearLayout>(Resource.Id.BackgroundContainer).Tag))
                     return;
 
                 var bitmap = BitmapFactory.DecodeByteArray(bytes, 0, bytes.Length);

@@ -94,9 +94,11 @@ namespace Cyrania.Adapters
             view.FindViewById<TextView>(Resource.Id.TVTransferRecipient).Text = "Transfer To: " + transfer.ToFirstName + " " + transfer.ToLastName;
 
             view.FindViewById<Button>(Resource.Id.RecallButton).Tag = position;
+            view.FindViewById<LinearLayout>(Resource.Id.BackgroundContainer).Tag = position;
+            view.FindViewById<LinearLayout>(Resource.Id.BackgroundContainer).SetBackgroundColor(Color.White);
 
-            // The background is not reset and there is no position check, so a recycled row can
-            // keep or receive another position's branding image.
+            // The background is reset above and the container Tag checked below, so a recycled
+            // row neither keeps nor receives another position's branding image.
             Task<byte[]>.Factory.StartNew(() =>
             {
                 byte[] bytes;
@@ -113,6 +115,9 @@ namespace Cyrania.Adapters
                 var bytes = r.Result;
 
                 if (bytes == null || bytes.Length == 0)
+                    return;
+
+                if (position != Convert.ToInt32(view.FindViewById<LinearLayout>(Resource.Id.BackgroundContainer).Tag))
                     return;
 
                 var bitmap = BitmapFactory.DecodeByteArray(bytes, 0, bytes.Length);

@@ -159,12 +159,12 @@ namespace Cyrania.Controls
                     btn.SetTextAppearance(Context, _mTextStyle);
                 }
 
-                // With a single title the method returns before the button is added to the layout.
+                // A single title gets the left background, as the first of several does.
                 if (titles.Length == 1)
                 {
-                    return;
+                    btn.SetBackgroundDrawable(_mBgLeftOff);
                 }
-                if (titles.Length == 2)
+                else if (titles.Length == 2)
                 {
                     if (i == 0)
                     {

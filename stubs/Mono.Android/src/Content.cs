@@ -496,6 +496,13 @@ namespace Android.Content.Res
 
         public string[] GetStringArray(int id) => ResourceTable.GetStringArray(id);
 
+        public Android.Graphics.Color GetColor(int id)
+        {
+            if (ResourceTable.KindOf(id) != "color")
+                throw new NotFoundException("Resource ID #0x" + id.ToString("x"));
+            return new Android.Graphics.Color(ResourceTable.ParseColor("@color/" + ResourceTable.NameOf(id), 0));
+        }
+
         public Android.Graphics.Drawables.Drawable GetDrawable(int id)
         {
             var name = ResourceTable.NameOf(id);

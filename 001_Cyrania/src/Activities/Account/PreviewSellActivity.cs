@@ -38,6 +38,8 @@ namespace Cyrania.Activities.Account
 			ShowLoading("Loading...");
 			Task.Factory.StartNew(GetSellerFees).ContinueWith(res =>
 				{
+					if (res.IsFaulted)
+						FsApplication.ShowExceptionDialog(this, this, "There was an error with listing your tickets");
 					RunOnUiThread(LoadUi);
 					HideLoading();
 				});

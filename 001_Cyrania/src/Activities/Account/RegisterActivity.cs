@@ -176,9 +176,8 @@ namespace Cyrania.Activities.Account
                 return false;
             }
 
-            // The length is checked on the untrimmed text, while the trimmed password is what gets
-            // submitted.
-            if (password.Text.Length < 7)
+            // The length is checked on the trimmed text, which is what gets submitted.
+            if (password.Text.Trim().Length < 7)
             {
                 FsApplication.ShowExceptionDialog(this, this, "Password should be at least 7 characters long.", false);
                 return false;

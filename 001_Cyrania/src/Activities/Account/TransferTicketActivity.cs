@@ -117,6 +117,7 @@ namespace Cyrania.Activities.Account
                         }
                         
                     }
+                    if (c != null) c.Close();
                 }
             }
         }
@@ -407,6 +408,7 @@ namespace Cyrania.Activities.Account
                     FindViewById<TextView>(Resource.Id.registeremail).Text = emailCursor.GetString(contactEmailColumnIndex);
                  });
             }
+            if (emailCursor != null) emailCursor.Close();
 
         }
 

@@ -378,6 +378,9 @@ namespace Cyrania.Activities.Inventory
         /// </summary>
         private void InitialLoad()
         {
+            // Only the first load draws the arrow, which moves the direction as a tap would; a
+            // later resume keeps the user's order.
+            var firstLoad = _uiBoundTickets == null;
             LoadFromServer(_eventConfigId);
 
 			// Load the tickets for the filter by section.
@@ -415,8 +418,12 @@ namespace Cyrania.Activities.Inventory
 
 			_uiBoundTickets = _tickets;           
 
-            SetArrowBackgrounds();
-            SortList();
+            // Sorting follows on the UI thread, after the arrow has moved the direction.
+            RunOnUiThread(() =>
+            {
+                if (firstLoad) SetArrowBackgrounds();
+                SortList();
+            });
         }
 
         /// <summary>
@@ -537,6 +544,10 @@ namespace Cyrania.Activities.Inventory
 
 			var criteriaResults = _tickets.Where(x => x.AskPrice <= highest);
 			var pos = _ticketquantityspinner.SelectedItemPosition;
+
+			// The chosen section stays applied, as in ApplyFilter.
+			if (_sectionSpinner.SelectedItemPosition > 0)
+				criteriaResults = criteriaResults.Where(x => x.SectionName == _sectionSpinner.SelectedItem.ToString());
 
 			if (pos != 0)
 			{

@@ -58,9 +58,9 @@ namespace Cyrania.Activities.Inventory
         {
             if (resultCode == Result.Ok && requestCode == 1)
             {
-                // Request code 1 is AddPaymentActivity. A successful return reloads the card list
-                // so the new card appears.
-                GetCreditCards();
+                // Request code 1 is AddPaymentActivity. A successful return reloads the card list,
+                // off the UI thread, so the new card appears.
+                Task.Factory.StartNew(GetCreditCards);
             }
         }
 
@@ -78,15 +78,16 @@ namespace Cyrania.Activities.Inventory
 
             ShowLoading("Loading...");
             // Fees are fetched before cards because the card filter compares each card's
-            // AccountBalance against _feeAmount.TotalPrice. The continuation is not tied to the UI
-            // scheduler, which is why LoadControls is marshalled with RunOnUiThread.
+            // AccountBalance against _feeAmount.TotalPrice; without a fee quote neither the cards
+            // nor the controls load. The continuation is not tied to the UI scheduler, which is why
+            // LoadControls marshals its view work with RunOnUiThread.
             Task.Factory.StartNew(() =>
             {
                 GetBuyerFees();
-                GetCreditCards();
+                if (_feeAmount != null) GetCreditCards();
             }).ContinueWith((res) =>
             {
-                RunOnUiThread(LoadControls);
+                if (_feeAmount != null) LoadControls();
                 HideLoading();
             });
         }
@@ -130,7 +131,7 @@ namespace Cyrania.Activities.Inventory
                 }
 
                 // _purchasing blocks a second concurrent purchase from repeated taps. It is reset
-                // only when BuyTickets reports a failure.
+                // when BuyTickets reports a failure or the background task fails.
                 if (_purchasing)
                 {
                     return;
@@ -147,6 +148,11 @@ namespace Cyrania.Activities.Inventory
                 }).ContinueWith((res) =>
                 {
                     HideLoading();
+                    if (res.IsFaulted)
+                    {
+                        _purchasing = false;
+                        FsApplication.HandleIssues(this, this, ReturnLookups.UnknownError);
+                    }
                 });
             }
             else
@@ -214,13 +220,14 @@ namespace Cyrania.Activities.Inventory
         void GetBuyerFees()
         {
             // A missing OfferListingId is sent as 0. _feeAmount is written through the out
-            // parameter and is read later by GetCreditCards and LoadControls.
+            // parameter and is read later by GetCreditCards and LoadControls. On a failure it stays
+            // null and the screen closes after the error.
             var result = FsApplication.Logic.GetBuyerFees(_offerListingInfo.OfferListingId.GetValueOrDefault(),
                 _quantityVal,
                 out _feeAmount);
             if (result != ReturnLookups.Success)
             {
-                FsApplication.HandleIssues(this, this, result);
+                FsApplication.HandleIssues(this, this, result, true);
             }
         }
         void BuyTickets()
@@ -357,41 +364,47 @@ namespace Cyrania.Activities.Inventory
         }
         void LoadControls()
         {
-            // When the fee quote's PurchasePrice no longer matches the listing's AskPrice, the
-            // listing is fetched again so the screen shows current values. If that fetch fails,
-            // the method returns before the labels are filled and before the spinner selection
-            // handlers are attached.
+            // This runs on the background task. When the fee quote's PurchasePrice no longer
+            // matches the listing's AskPrice, the listing is fetched again so the screen shows
+            // current values. If that fetch fails, the listing is kept, the error closes the screen
+            // and the method returns before the labels are filled and before the spinner
+            // selection handlers are attached.
             if (_feeAmount.PurchasePrice != _offerListingInfo.AskPrice)
             {
+                OfferListingInfo current;
                 var result = FsApplication.Logic.GetOfferListing(_offerListingInfo.OfferListingId.GetValueOrDefault(),
-                out _offerListingInfo);
+                out current);
 
-                if (result != ReturnLookups.Success) { return; }
+                if (result != ReturnLookups.Success) { FsApplication.HandleIssues(this, this, result, true); return; }
+                _offerListingInfo = current;
             }
 
-            _eventTitle.Text = _offerListingInfo.Event.Name;
-            _eventVenue.Text = _offerListingInfo.Event.VenueName;
-            _eventDate.Text = _offerListingInfo.Event.GetFormattedDateTimeString();
-            _eventNeighborhood.Text = _offerListingInfo.NeighborhoodName;
-            _eventPrice.Text = _offerListingInfo.AskPrice.GetValueOrDefault().ToString("c");
-            _eventRow.Text = _offerListingInfo.RowName;
-            _eventSection.Text = _offerListingInfo.SectionName;
-            _quantity.Text = _quantityVal.ToString();
-            _paymentsubtotal.Text = (_offerListingInfo.AskPrice.GetValueOrDefault() * _quantityVal).ToString("c");
-            _paymentFee.Text = _feeAmount.ConnectionFee.ToString("c");
-            _salesTax.Text = _feeAmount.SalesTax.ToString("c");
-            _salesTaxOnTickets.Text = _feeAmount.SalesTaxOnTickets.ToString("c");
-            _totalCharges.Text = (_feeAmount.TotalPrice).ToString("c");
-
-            // These handlers are attached only after the labels are filled, so a failed listing
-            // refresh leaves them unattached.
-            _confirmPayment.NothingSelected += ConfirmPaymentOnNothingSelected;
-            _confirmPayment.ItemSelected += ConfirmPaymentOnItemSelected;
-
-            if (_differences != null)
+            RunOnUiThread(() =>
             {
-                HighlightOfferChanges(_differences);
-            }
+                _eventTitle.Text = _offerListingInfo.Event.Name;
+                _eventVenue.Text = _offerListingInfo.Event.VenueName;
+                _eventDate.Text = _offerListingInfo.Event.GetFormattedDateTimeString();
+                _eventNeighborhood.Text = _offerListingInfo.NeighborhoodName;
+                _eventPrice.Text = _offerListingInfo.AskPrice.GetValueOrDefault().ToString("c");
+                _eventRow.Text = _offerListingInfo.RowName;
+                _eventSection.Text = _offerListingInfo.SectionName;
+                _quantity.Text = _quantityVal.ToString();
+                _paymentsubtotal.Text = (_offerListingInfo.AskPrice.GetValueOrDefault() * _quantityVal).ToString("c");
+                _paymentFee.Text = _feeAmount.ConnectionFee.ToString("c");
+                _salesTax.Text = _feeAmount.SalesTax.ToString("c");
+                _salesTaxOnTickets.Text = _feeAmount.SalesTaxOnTickets.ToString("c");
+                _totalCharges.Text = (_feeAmount.TotalPrice).ToString("c");
+
+                // These handlers are attached only after the labels are filled, so a failed listing
+                // refresh leaves them unattached.
+                _confirmPayment.NothingSelected += ConfirmPaymentOnNothingSelected;
+                _confirmPayment.ItemSelected += ConfirmPaymentOnItemSelected;
+
+                if (_differences != null)
+                {
+                    HighlightOfferChanges(_differences);
+                }
+            });
         }
 
         void ValidateTicketChanges(OfferListingInfo originalOfferListingInfo)

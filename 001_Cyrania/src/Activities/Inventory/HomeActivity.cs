@@ -40,7 +40,7 @@ namespace Cyrania.Activities.Inventory {
 
       // The handler is added on every create and removed by UserChangedStatus.
       Zennerio.Mobile.Logic.CyraNia.UserStatusChanged += UserChangedStatus;
-      TabWidget.SetBackgroundColor(new Color(Resource.Color.fs_orange01));
+      TabWidget.SetBackgroundColor(Resources.GetColor(Resource.Color.fs_orange01));
       TabHost.TabChanged +=
           (sender, args) => {
             var host = sender as TabHost;

@@ -238,8 +238,8 @@ namespace Cyrania.Activities.Inventory {
           _items.ElementAt(position).IsPartialPurchaseAllowed
               ? string.Format("up to {0}", _items.ElementAt(position).QuantityAvailable)
               : _items.ElementAt(position).QuantityAvailable.ToString();
-      // The cast throws if AskPrice is null, unlike the GetValueOrDefault used in Populate.
-      view.FindViewById<TextView>(Resource.Id.purchase_listing_stock_text).Text = ((decimal)_items.ElementAt(position).AskPrice).ToString("c");
+      // A null AskPrice shows as zero, as in Populate.
+      view.FindViewById<TextView>(Resource.Id.purchase_listing_stock_text).Text = _items.ElementAt(position).AskPrice.GetValueOrDefault().ToString("c");
       return view;
     }
 
