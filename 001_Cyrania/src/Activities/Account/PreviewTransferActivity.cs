@@ -103,8 +103,8 @@ namespace Cyrania.Activities.Account
             // A null fee or tax is shown as zero currency.
             FindViewById<TextView>(Resource.Id.txt_transfer_fee).Text = (_transferInfo.TransferConnectionFee ?? 0).ToString("C");
             FindViewById<TextView>(Resource.Id.txt_tax_on_fee).Text = (_transferInfo.SalesTaxOnFee ?? 0).ToString("C");
-            // _creditCards must have been filled by GetPaymentMethods. If that call failed, this
-            // Select has no list to read.
+            // _creditCards is filled by GetPaymentMethods; GetCreditCards hands back an empty list
+            // when that call fails.
             var spinnerAdapter = new ArrayAdapter<string>(this, Android.Resource.Layout.SimpleSpinnerItem, _creditCards.Select(x => x.DisplayName).ToList());
             spinnerAdapter.SetDropDownViewResource(Android.Resource.Layout.SimpleSpinnerDropDownItem);
             FindViewById<Spinner>(Resource.Id.spn_payment_method).Adapter = spinnerAdapter;
