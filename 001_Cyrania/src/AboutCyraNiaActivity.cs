@@ -33,9 +33,7 @@ namespace Cyrania
 			termsAndConditions = FindViewById <Button> (Resource.Id.btnTerms);
             privacyPolicy = FindViewById<Button>(Resource.Id.btnPrivacyPolicy);
 
-			TextView textView;
-			textView = FindViewById <TextView> (Resource.Id.textAbout);
-			textView.Text = GetString(Resource.String.aboutcyrania);
+			FindViewById <TextView> (Resource.Id.textAbout).Text = GetString(Resource.String.aboutcyrania);
             // A failure here only loses the sound on the version text. Both Click registrations
             // below still run.
             try

@@ -50,7 +50,7 @@ namespace Cyrania
             // Reads the last known location every 10 minutes; the event is never signaled, so each
             // wait times out and, with repeat on, runs again. The first read happens only after
             // the first 10 minutes.
-            ThreadPool.RegisterWaitForSingleObject(new AutoResetEvent(false), (state, @out) =>
+            ThreadPool.RegisterWaitForSingleObject(new AutoResetEvent(false), (state, timedOut) =>
             {
                 GetLocation();
             }, "", TimeSpan.FromMinutes(10), false);

@@ -44,7 +44,7 @@ namespace Cyrania
                 sectionList = FlashInfo.listings.Select(s => s.SectionName).ToList();
                 // "None" is always at position 0, so list positions match sectionList indexes for
                 // the tap handler.
-                sectionList.Insert(0, "None");
+                sectionList.Insert(0, FlashInfo.NoFilter);
             }
 
             ListView vw = FindViewById<ListView>(Resource.Id.filterSectionListView);

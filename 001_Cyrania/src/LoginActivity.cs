@@ -39,13 +39,13 @@ namespace Cyrania
         /// Rebuilt at the start of each click handler, so one dialog never carries buttons or a
         /// message left over from an earlier attempt.
         /// </summary>
-        private AlertDialog.Builder toast;
+        private AlertDialog.Builder dialog;
 
         protected override void OnCreate (Bundle bundle)
 		{			
 			base.OnCreate (bundle);
 			SetContentView (Resource.Layout.LoginPage);
-            toast = new AlertDialog.Builder(this);
+            dialog = new AlertDialog.Builder(this);
 
             _email = FindViewById<EditText>(Resource.Id.useremail);
             _emailErrorMsg = FindViewById<TextView>(Resource.Id.emailerror);
@@ -150,7 +150,7 @@ namespace Cyrania
 		/// </summary>
 		private void _loginBtn_Click (object sender, EventArgs e)
 		{
-            var toast = new AlertDialog.Builder(this);
+            var dialog = new AlertDialog.Builder(this);
 			
 			string username = _email.Text;
 			string password = _password.Text;
@@ -183,10 +183,10 @@ namespace Cyrania
                 // call succeeds.
                 case ReturnLookups.MobileIdExist:
                 case ReturnLookups.MobileIdMisMatch:
-                    toast.SetMessage("You are already logged in on another device. Continuing will log you out of that device.");
-                    toast.SetPositiveButton("Continue", (senders, args) =>
+                    dialog.SetMessage("You are already logged in on another device. Continuing will log you out of that device.");
+                    dialog.SetPositiveButton("Continue", (senders, args) =>
                     {
-                        toast.Dispose();
+                        dialog.Dispose();
                         Task.Factory.StartNew(() => FsApplication.Logic.LogIn(username, password, true)).ContinueWith(res => RunOnUiThread(() =>
                         {
                         if (res.Result != ReturnLookups.Success)
@@ -218,40 +218,40 @@ namespace Cyrania
                         }
                         }));
                     });
-                    toast.SetNegativeButton("Cancel", (senders, args) =>
+                    dialog.SetNegativeButton("Cancel", (senders, args) =>
                     {
-                        toast.Dispose();
+                        dialog.Dispose();
                     });
                     // Every dialog in this switch is shown through RunOnUiThread, because this
                     // method runs on the background task.
                     RunOnUiThread( ()=>
                     {
-                        toast.Show();
+                        dialog.Show();
                     });
                     return;
                 case ReturnLookups.AccountLockedOut:
                 case ReturnLookups.AuthenticationDisabled:
-                    toast.SetCancelable(false);
-                    toast.SetMessage("This account has been disabled. Please contact support");
-                    toast.SetPositiveButton("Continue", (senders, args) =>
+                    dialog.SetCancelable(false);
+                    dialog.SetMessage("This account has been disabled. Please contact support");
+                    dialog.SetPositiveButton("Continue", (senders, args) =>
                     {
-                        toast.Dispose();
+                        dialog.Dispose();
                         
                     });
                     RunOnUiThread(() => {
-                        toast.Show();
+                        dialog.Show();
                     });
                     return;
                 case ReturnLookups.LoginFailed:
-                    toast.SetCancelable(false);
-                    toast.SetMessage("Incorrect username or password");
-                    toast.SetPositiveButton("Continue", (senders, args) =>
+                    dialog.SetCancelable(false);
+                    dialog.SetMessage("Incorrect username or password");
+                    dialog.SetPositiveButton("Continue", (senders, args) =>
                     {
-                        toast.Dispose();
+                        dialog.Dispose();
 
                     });
                     RunOnUiThread(() => {
-                        toast.Show();
+                        dialog.Show();
                     });
                     return;
                 // When "return" is set, this screen hands Ok back to its caller and finishes.
@@ -290,10 +290,10 @@ namespace Cyrania
 		private void _forgotPassword_Click (object sender, EventArgs e)
 		{
 			GAManager.SendEvent("Button", "Tapped","Login Forgot Password", null);
-            var toast = new AlertDialog.Builder(this);
+            var dialog = new AlertDialog.Builder(this);
 			string username = _email.Text;
 
-			ReturnLookups loginReturnValue = new ReturnLookups ();
+			ReturnLookups resetResult = new ReturnLookups ();
 			
 			if (string.IsNullOrWhiteSpace(username) || !username.IsAnEmail())
 			{
@@ -303,9 +303,9 @@ namespace Cyrania
 				return;
 			}
                 
-            loginReturnValue = FsApplication.Logic.SubmitForgotPassword (FsApplication.BaseWebSiteURL, username);
+            resetResult = FsApplication.Logic.SubmitForgotPassword (FsApplication.BaseWebSiteURL, username);
 
-			switch (loginReturnValue)
+			switch (resetResult)
 			{
 				// An unknown email gets the same "request submitted" message as a success, so the
 				// reply does not reveal whether an account exists.
@@ -313,31 +313,31 @@ namespace Cyrania
 				case ReturnLookups.EmailIsNotReg:
                     RunOnUiThread(() => RemoveErrorHighlight(_email));       // if everything validates, make sure there are no error highlights showing
                     RunOnUiThread(() => HideViewErrorMsg(_emailErrorMsg));
-                    toast.SetCancelable(false);
-					toast.SetMessage(Resource.String.inbox_password_request_submitted);
-					toast.SetPositiveButton("OK", (eb, ef) =>
+                    dialog.SetCancelable(false);
+					dialog.SetMessage(Resource.String.inbox_password_request_submitted);
+					dialog.SetPositiveButton("OK", (eb, ef) =>
 					{
-						toast.Dispose();
+						dialog.Dispose();
 					});
-                    RunOnUiThread(() => { toast.Show(); });
+                    RunOnUiThread(() => { dialog.Show(); });
 					break;
                 case ReturnLookups.DbNoRowsFound:
-                    toast.SetCancelable(false);
-                    toast.SetMessage(Resource.String.inbox_general_error);
-                    toast.SetPositiveButton("OK", (eb, ef) =>
+                    dialog.SetCancelable(false);
+                    dialog.SetMessage(Resource.String.inbox_general_error);
+                    dialog.SetPositiveButton("OK", (eb, ef) =>
                     {
-                        toast.Dispose();
+                        dialog.Dispose();
                     });
-                    RunOnUiThread(() => { toast.Show(); });
+                    RunOnUiThread(() => { dialog.Show(); });
                     break;
                 default:
-                    toast.SetCancelable(false);
-                    toast.SetMessage(Resource.String.inbox_general_error);
-                    toast.SetPositiveButton("OK", (eb, ef) =>
+                    dialog.SetCancelable(false);
+                    dialog.SetMessage(Resource.String.inbox_general_error);
+                    dialog.SetPositiveButton("OK", (eb, ef) =>
                     {
-                        toast.Dispose();
+                        dialog.Dispose();
                     });
-                    RunOnUiThread(() => { toast.Show(); });
+                    RunOnUiThread(() => { dialog.Show(); });
                     break;
             }
             
@@ -355,7 +355,7 @@ namespace Cyrania
 			}
 			else
 			{
-				((Activity)Parent).OnBackPressed();
+				Parent.OnBackPressed();
 			}
 		}
 

@@ -31,25 +31,25 @@ namespace Cyrania
             // Without event info the screen stays blank, the list included.
             if (info != null)
             {
-                TextView tv = FindViewById<TextView>(Resource.Id.eventTitleEventView);
+                TextView titleView = FindViewById<TextView>(Resource.Id.eventTitleEventView);
 
-                if (tv != null)
+                if (titleView != null)
                 {
-                    tv.Text = info.Name;
+                    titleView.Text = info.Name;
                 }
 
-                TextView tv1 = FindViewById<TextView>(Resource.Id.eventDateEventView);
+                TextView dateView = FindViewById<TextView>(Resource.Id.eventDateEventView);
 
-                if (tv1 != null)
+                if (dateView != null)
                 {
-                    tv1.Text = info.EventLocalStartDateTime.GetFSDisplayString() + " " + info.TimeZoneDisplay;
+                    dateView.Text = info.EventLocalStartDateTime.GetFSDisplayString() + " " + info.TimeZoneDisplay;
                 }
 
-                TextView tv2 = FindViewById<TextView>(Resource.Id.eventVenueView);
+                TextView venueView = FindViewById<TextView>(Resource.Id.eventVenueView);
 
-                if (tv2 != null)
+                if (venueView != null)
                 {
-                    tv2.Text = info.VenueName;
+                    venueView.Text = info.VenueName;
                 }
 
                 ListView vw = FindViewById<ListView>(Resource.Id.seatLocatorListView);

@@ -98,34 +98,34 @@ namespace Cyrania
 		private void TermsandconditionsClick(object o, System.EventArgs eventArgs)
 		{
 			GAManager.SendEvent("Button", "Tapped","Terms and Conditions", null);
-			AlertDialog.Builder toast = new AlertDialog.Builder(this);
-			toast.SetCancelable(false);
+			AlertDialog.Builder dialog = new AlertDialog.Builder(this);
+			dialog.SetCancelable(false);
 			// The terms text is rendered from HTML here. The privacy policy below is shown as
 			// plain text.
-			toast.SetMessage(Html.FromHtml(GetString(Resource.String.termsandconditions)));
-			toast.SetPositiveButton("Continue", (sender, args) =>
+			dialog.SetMessage(Html.FromHtml(GetString(Resource.String.termsandconditions)));
+			dialog.SetPositiveButton("Continue", (sender, args) =>
 			{
-				toast.Dispose();
+				dialog.Dispose();
 			});
 			RunOnUiThread(() =>
 			{
-				toast.Show();
+				dialog.Show();
 			});
 		}
 
 		private void PrivacyClick(object o, System.EventArgs eventArgs)
 		{
 			GAManager.SendEvent("Button", "Tapped","Privacy Policy", null);
-			AlertDialog.Builder toast = new AlertDialog.Builder(this);
-			toast.SetCancelable(false);
-			toast.SetMessage(Resource.String.privacypolicy);
-			toast.SetPositiveButton("Continue", (sender, args) =>
+			AlertDialog.Builder dialog = new AlertDialog.Builder(this);
+			dialog.SetCancelable(false);
+			dialog.SetMessage(Resource.String.privacypolicy);
+			dialog.SetPositiveButton("Continue", (sender, args) =>
 			{
-				toast.Dispose();
+				dialog.Dispose();
 			});
 			RunOnUiThread(() =>
 			{
-				toast.Show();
+				dialog.Show();
 			});
 		}
     }

@@ -118,7 +118,7 @@ namespace Cyrania
                         // Only a SUCCESS state counts; any other state shows the error.
                         if (verifyResponse.VerifyInfo.CodeState == CodeState.Valid)
                         {
-                            var prefs = this.GetSharedPreferences("FlashPreferences", 0);
+                            var prefs = this.GetSharedPreferences("FlashPreferences", FileCreationMode.Private);
 
                             if (prefs != null)
                             {

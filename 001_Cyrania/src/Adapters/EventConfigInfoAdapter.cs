@@ -53,7 +53,7 @@ namespace Cyrania.Adapters
 
             // Timeout -1 waits forever and executeOnlyOnce false keeps the registration alive, so
             // LoadImages runs again each time the event is set.
-            _wait = ThreadPool.RegisterWaitForSingleObject(_reset, (state, @out) => LoadImages(), "", -1, false);
+            _wait = ThreadPool.RegisterWaitForSingleObject(_reset, (state, timedOut) => LoadImages(), "", -1, false);
         }
 
         /// <summary>

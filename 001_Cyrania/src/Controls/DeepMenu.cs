@@ -34,8 +34,8 @@ namespace Cyrania.Controls
             ColorDrawable colorDrawable = new ColorDrawable(Android.Graphics.Color.Black);
             popup.SetBackgroundDrawable(colorDrawable);
 
-            ImageView mid = popupView.FindViewById<ImageView>(Resource.Id.mobileid);
-            mid.Click += delegate (object sender, System.EventArgs args)
+            ImageView mobileId = popupView.FindViewById<ImageView>(Resource.Id.mobileid);
+            mobileId.Click += delegate (object sender, System.EventArgs args)
             {
                 // Each tap starts HomeActivity and passes the "tab" extra, which names the tab to
                 // open.

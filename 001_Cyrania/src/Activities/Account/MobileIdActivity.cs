@@ -118,7 +118,7 @@ namespace Cyrania.Activities.Account
         /// j the y pixel, so bm is indexed [column, row]. c must be at least size pixels on each
         /// side.
         /// </summary>
-        private void FillWithMatrix(Bitmap c, ZXing.Common.BitMatrix bm, int size)
+        private void FillWithMatrix(Bitmap bitmap, ZXing.Common.BitMatrix matrix, int size)
         {
             Color color = Color.Black;
             Color backColor = Color.White;
@@ -127,10 +127,10 @@ namespace Cyrania.Activities.Account
             {
                 for (int j = 0; j < size; j++)
                 {
-                    int col = ScaleToRange(i, 0, size, 0, bm.Dimension);
-                    int row = ScaleToRange(j, 0, size, 0, bm.Dimension);
+                    int col = ScaleToRange(i, 0, size, 0, matrix.Dimension);
+                    int row = ScaleToRange(j, 0, size, 0, matrix.Dimension);
                     
-                    c.SetPixel(i, j, bm[col, row] ? color : backColor);
+                    bitmap.SetPixel(i, j, matrix[col, row] ? color : backColor);
                 }
             }
         }
@@ -391,10 +391,10 @@ namespace Cyrania.Activities.Account
         /// _eventsWithGroupedTickets. MoreButtonTapped uses it through the button Tag to look the
         /// entry up.
         /// </summary>
-        private void CreateEventFlipperView(Tuple<EventConfigInfo, List<GroupedTicketInfo>> eventConfigInfo, int eventWithGroupedTicketsIndex, ViewFlipper flipper)
+        private void CreateEventFlipperView(Tuple<EventConfigInfo, List<GroupedTicketInfo>> eventWithGroupedTickets, int eventWithGroupedTicketsIndex, ViewFlipper flipper)
         {
-	        var upcomingEvent = eventConfigInfo.Item1;
-	        var groupedTickets = eventConfigInfo.Item2;
+	        var upcomingEvent = eventWithGroupedTickets.Item1;
+	        var groupedTickets = eventWithGroupedTickets.Item2;
 
 	        // Inflated without a parent. The flipper adds it at the end, so page order follows
 	        // call order.

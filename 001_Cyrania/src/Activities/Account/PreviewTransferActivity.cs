@@ -122,9 +122,9 @@ namespace Cyrania.Activities.Account
         /// </summary>
         private string FormatSeats(TransferInfo transferInfo)
         {
-            var response = GetString(Resource.String.txt_seat);
+            var label = GetString(Resource.String.txt_seat);
             var seat = string.Join(",", transferInfo.Tickets.Where(t => !string.IsNullOrEmpty(t.Seat)).Select(t => t.Seat));
-            return response + (string.IsNullOrEmpty(seat) ? GetString(Resource.String.txt_seat_ga) : seat);
+            return label + (string.IsNullOrEmpty(seat) ? GetString(Resource.String.txt_seat_ga) : seat);
         }
     }
 }

@@ -85,8 +85,8 @@ namespace Cyrania.Activities.Account
                 {
                     // Collects messages from CreateMember; when present they are shown together in
                     // place of the generic handling of the result code.
-                    List<string> result1 = new List<string>();
-                    ReturnLookups result = FsApplication.Logic.CreateMember(member, out result1);
+                    List<string> errorMessages = new List<string>();
+                    ReturnLookups result = FsApplication.Logic.CreateMember(member, out errorMessages);
 
                     if (result == ReturnLookups.Success)
                     {
@@ -97,24 +97,24 @@ namespace Cyrania.Activities.Account
                             var alert = new AlertDialog.Builder(this);
                             alert.SetMessage(GetString(Resource.String.mobileidsetuprequired));
 
-                            alert.SetPositiveButton("add a credit card", (EventHandler<DialogClickEventArgs>)delegate(object o, DialogClickEventArgs args)
+                            alert.SetPositiveButton("add a credit card", delegate(object o, DialogClickEventArgs args)
                                                                               {
-                                                                                  var intent2 = new Intent(this, typeof(AddPaymentActivity));
-                                                                                  intent2.PutExtra("goHome", true);
-                                                                                  this.StartActivity(intent2);
+                                                                                  var intent = new Intent(this, typeof(AddPaymentActivity));
+                                                                                  intent.PutExtra("goHome", true);
+                                                                                  this.StartActivity(intent);
 
                                                                                   SetResult(Result.Ok);
                                                                                   Finish();
                                                                               });
 
-                            alert.SetNegativeButton("skip for now", (EventHandler<DialogClickEventArgs>)delegate(object o, DialogClickEventArgs args)
+                            alert.SetNegativeButton("skip for now", delegate(object o, DialogClickEventArgs args)
                                                                         {
-                                                                            var intent2 = new Intent(this, typeof(Inventory.HomeActivity));
+                                                                            var intent = new Intent(this, typeof(Inventory.HomeActivity));
                                                                             // Clears the stack down to the home screen and opens
                                                                             // its "MobileId" tab.
-                                                                            intent2.AddFlags(ActivityFlags.NewTask | ActivityFlags.ClearTop);
-                                                                            intent2.PutExtra("tab", "MobileId");
-                                                                            this.StartActivity(intent2);
+                                                                            intent.AddFlags(ActivityFlags.NewTask | ActivityFlags.ClearTop);
+                                                                            intent.PutExtra("tab", "MobileId");
+                                                                            this.StartActivity(intent);
 
                                                                             SetResult(Result.Ok);
                                                                             Finish();
@@ -132,9 +132,9 @@ namespace Cyrania.Activities.Account
                         }
 
                     }
-                    else if (result1.Count > 0)
+                    else if (errorMessages.Count > 0)
                     {
-                        FsApplication.ShowExceptionDialog(this, this, string.Join(" ", result1), false);
+                        FsApplication.ShowExceptionDialog(this, this, string.Join(" ", errorMessages), false);
                     }
                     else
                         FsApplication.HandleIssues(this, this, result);

@@ -265,10 +265,10 @@ namespace Cyrania.Activities.Account
                 var child = _displayseats.GetChildAt(i);
                 if (child is ToggleButton)
                 {
-                    var cb = (child as ToggleButton);
-                    if (cb.Checked)
+                    var toggle = (child as ToggleButton);
+                    if (toggle.Checked)
                     {
-                        var ticket = (string)cb.Tag;
+                        var ticket = (string)toggle.Tag;
                         // The tag is compared as the string form of the nullable TicketId.
                         transferInfo.Tickets.Add(_tickets.Tickets.Find(x => x.TicketId.ToString() == ticket));
                         ids.Add(ticket);
@@ -340,8 +340,8 @@ namespace Cyrania.Activities.Account
                 var child = _displayseats.GetChildAt(i);
                 if (child is ToggleButton)
                 {
-                    var cb = (child as ToggleButton);
-                    if (cb.Checked)
+                    var toggle = (child as ToggleButton);
+                    if (toggle.Checked)
                     {
                         hasTicket = true;
                     }

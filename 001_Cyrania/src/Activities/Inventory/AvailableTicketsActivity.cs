@@ -182,7 +182,7 @@ namespace Cyrania.Activities.Inventory
 
                 // The section list is handed to FilterSectionActivity through FlashInfo rather
                 // than the intent, one entry per section in numeric order.
-                FlashInfo.listings = (from x in _tickets.Cast<OfferListingInfo>()
+                FlashInfo.listings = (from x in _tickets
                                       group x by x.SectionName into g
                                       select g.First()).OrderBy(o => SystemExtensionHelper.NumericValue(o.SectionName)).ToList();
 
@@ -388,7 +388,7 @@ namespace Cyrania.Activities.Inventory
 			{
 				// Keeps one listing per section name, ordered numerically. The spinner then lists
 				// "Any" followed by each distinct section.
-				_distinctListings = (from x in _tickets.Cast<OfferListingInfo>()
+				_distinctListings = (from x in _tickets
 									 group x by x.SectionName into g
 									 select g.First()).OrderBy(o => SystemExtensionHelper.NumericValue(o.SectionName)).ToList();
 
@@ -402,15 +402,15 @@ namespace Cyrania.Activities.Inventory
 					_sectionSpinnerArray.Add(section.SectionName);
 				}
 
-				var recentSpinnerArrayAdapter = new ArrayAdapter<string>(this,
+				var sectionSpinnerArrayAdapter = new ArrayAdapter<string>(this,
 					Android.Resource.Layout.SimpleSpinnerItem, _sectionSpinnerArray);
 
-				recentSpinnerArrayAdapter.SetDropDownViewResource(
+				sectionSpinnerArrayAdapter.SetDropDownViewResource(
 										Android.Resource.Layout.SimpleSpinnerDropDownItem);
 
 				RunOnUiThread(() =>
 				{
-					_sectionSpinner.Adapter = recentSpinnerArrayAdapter;
+					_sectionSpinner.Adapter = sectionSpinnerArrayAdapter;
 					_sectionSpinner.ItemSelected += sectionSpinnerOnItemSelected;
 				});
 
@@ -647,7 +647,7 @@ namespace Cyrania.Activities.Inventory
 
             // OrderBy is deferred, so the returned sequence is read only when SortList calls
             // ToList.
-            var results = (IEnumerable<OfferListingInfo>)_uiBoundTickets;
+            var results = _uiBoundTickets;
 
             switch (field)
             {
@@ -682,7 +682,7 @@ namespace Cyrania.Activities.Inventory
                 return new List<OfferListingInfo>();
             }
 
-            var results = (IEnumerable<OfferListingInfo>)_uiBoundTickets;
+            var results = _uiBoundTickets;
 
             switch (field)
             {
@@ -752,7 +752,7 @@ namespace Cyrania.Activities.Inventory
         private void TicketquantityspinnerOnItemSelected(object sender, AdapterView.ItemSelectedEventArgs itemSelectedEventArgs)
         {
             // The quantity is reported by spinner index, so ">4" is logged as 5.
-            GAManager.SendEvent("Picker", "Selected", $"{"Grid Quantity"} {_ticketquantityspinner.SelectedItemPosition}", null);
+            GAManager.SendEvent("Picker", "Selected", $"Grid Quantity {_ticketquantityspinner.SelectedItemPosition}", null);
 
             if (_tickets == null || _tickets.Count() == 0)
             {

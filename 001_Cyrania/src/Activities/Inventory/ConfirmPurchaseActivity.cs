@@ -112,14 +112,14 @@ namespace Cyrania.Activities.Inventory
         {
             // The purchase only proceeds when the stored TwoStepVerified flag is set. Without it,
             // the buyer is sent to TeleSignActivity and no purchase starts.
-            var settled = false;
-            var pref = GetSharedPreferences("FlashPreferences", 0);
+            var twoStepVerified = false;
+            var pref = GetSharedPreferences("FlashPreferences", FileCreationMode.Private);
             if (pref != null)
             {
-                settled = pref.GetBoolean("TwoStepVerified", false);
+                twoStepVerified = pref.GetBoolean("TwoStepVerified", false);
             }
 
-            if (settled)
+            if (twoStepVerified)
             {
                 GAManager.SendEvent("Button", "Tapped", "Confirm Payment");
                 // Choosing the add-card entry opens AddPaymentActivity instead of buying; the
@@ -239,12 +239,12 @@ namespace Cyrania.Activities.Inventory
             // The entered security code is passed straight to the service along with the chosen
             // card and the quantity. The result is handled on the UI thread, because this runs
             // from the background task.
-            var reuslt = FsApplication.Logic.BuyTickets(_offerListingInfo.OfferListingId.GetValueOrDefault(),
+            var result = FsApplication.Logic.BuyTickets(_offerListingInfo.OfferListingId.GetValueOrDefault(),
                 _chosenCard.SettlementMethodId.GetValueOrDefault(),
                 _quantityVal,_cvvInput.Text,out trade, out errors);
             RunOnUiThread(() => {
 
-                if (reuslt == ReturnLookups.Success)
+                if (result == ReturnLookups.Success)
                 {
                     FsApplication.ShowToast(this, "Congratulations! You have successfully bought the ticket(s)!");
                     SetResult(Result.Ok);
@@ -411,9 +411,9 @@ namespace Cyrania.Activities.Inventory
 
         void ValidateTicketChanges(OfferListingInfo originalOfferListingInfo)
         {
-            OfferListingInfo _currentOfferListing;
+            OfferListingInfo currentOfferListing;
             var result = FsApplication.Logic.GetOfferListing(originalOfferListingInfo.OfferListingId.GetValueOrDefault(),
-                out _currentOfferListing);
+                out currentOfferListing);
             if (result != ReturnLookups.Success)
             {
                 // After a failed fetch the code goes on; if the listing is null, the buyer is told
@@ -421,11 +421,11 @@ namespace Cyrania.Activities.Inventory
                 FsApplication.HandleIssues(this, this, result);
             }
 
-            if (_currentOfferListing != null)
+            if (currentOfferListing != null)
             {
                 // UpdateDateTime is excluded so that a timestamp-only change is not reported to
                 // the buyer as a change.
-                var differences = originalOfferListingInfo.GetOfferListingDifferences(_currentOfferListing,
+                var differences = originalOfferListingInfo.GetOfferListingDifferences(currentOfferListing,
                     new List<string>() { "UpdateDateTime" });
 
                 if (differences != null && differences.Count > 0)
@@ -436,19 +436,19 @@ namespace Cyrania.Activities.Inventory
                         SetResult(Result.Ok);
                         // Accepting the changes reopens this screen with the new listing and the
                         // differences, so the changed fields are highlighted.
-                        ReloadConfirmPurchaseActivity(_currentOfferListing, _quantityVal, differences);
+                        ReloadConfirmPurchaseActivity(currentOfferListing, _quantityVal, differences);
                     }, (c, e) =>
                     {
                         SetResult(Result.Canceled);
-                        GoToAvaliableTicketsActivity(_currentOfferListing.Event);
+                        GoToAvailableTicketsActivity(currentOfferListing.Event);
                     }, Resources.GetString(Resource.String.ConfirmPurchaseChangesTitle),
                         "OK", "CANCEL");
                 }
-                else if (_currentOfferListing.QuantityAvailable == 0)
+                else if (currentOfferListing.QuantityAvailable == 0)
                 {
                     RunOnUiThread(() => FsApplication.ShowToast(this, Resources.GetString(Resource.String
                         .ConfirmPurchaseTicketsNoLongerAvailable)));
-                    GoToAvaliableTicketsActivity(originalOfferListingInfo.Event);
+                    GoToAvailableTicketsActivity(originalOfferListingInfo.Event);
                 }
                 else
                 {
@@ -459,7 +459,7 @@ namespace Cyrania.Activities.Inventory
             {
                 RunOnUiThread(() => FsApplication.ShowToast(this,
                     Resources.GetString(Resource.String.ConfirmPurchaseTicketsNoLongerAvailable)));
-                GoToAvaliableTicketsActivity(originalOfferListingInfo.Event);
+                GoToAvailableTicketsActivity(originalOfferListingInfo.Event);
             }
         }
 
@@ -521,7 +521,7 @@ namespace Cyrania.Activities.Inventory
             Finish();
         }
 
-        void GoToAvaliableTicketsActivity(EventConfigInfo item)
+        void GoToAvailableTicketsActivity(EventConfigInfo item)
         {
             var intent = new Intent(this, typeof(AvailableTicketsActivity));
             intent.PutExtra("EventConfigInfo", FsApplication.Serializer.Serialize(item));

@@ -203,13 +203,13 @@ namespace Cyrania.Activities.Inventory {
       // Locations)".
       if (FsApplication.Logic.Skins != null)
       {
-          var firstOrDefault = FsApplication.Logic.Skins.FirstOrDefault(x => x.SiteSkinId == Zennerio.Mobile.Logic.CyraNia.SiteSkinId);
+          var skin = FsApplication.Logic.Skins.FirstOrDefault(x => x.SiteSkinId == Zennerio.Mobile.Logic.CyraNia.SiteSkinId);
 
           RunOnUiThread(() =>
           {
-              if (firstOrDefault != null)
+              if (skin != null)
               {
-                  location.Text = "(" + firstOrDefault.Name + ")";
+                  location.Text = "(" + skin.Name + ")";
               }
               else
               {

@@ -120,11 +120,11 @@ namespace Cyrania.Activities.Inventory {
     /// result leaves this screen open.
     /// </summary>
     protected override void OnActivityResult(int requestCode, Result resultCode, Intent data) {
-      if ((int)resultCode == (int)Result.Ok && requestCode == 200) {
+      if (resultCode == Result.Ok && requestCode == 200) {
         RunOnUiThread(LoadConfirmPurchaseActivity);
       }
       // A completed purchase (99 with Ok) closes this screen, returning the user past the listing.
-      if ((int)resultCode == (int)Result.Ok && requestCode == 99) {
+      if (resultCode == Result.Ok && requestCode == 99) {
         Finish();
       }
     }
@@ -155,7 +155,7 @@ namespace Cyrania.Activities.Inventory {
     /// starts at 1 with no gaps.
     /// </summary>
     private void QuantitySelected(object sender, AdapterView.ItemSelectedEventArgs e) {
-      GAManager.SendEvent("Picker", "Selected", string.Format("{0} {1}", "Detail Quantity", (e.Position + 1)));
+      GAManager.SendEvent("Picker", "Selected", string.Format("Detail Quantity {0}", e.Position + 1));
     }
 
     /// <summary>
