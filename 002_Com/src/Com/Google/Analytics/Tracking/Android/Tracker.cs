@@ -1003,9 +1003,9 @@ namespace Com.Google.Analytics.Tracking.Android
 			// ToInteroperableCollection supplies p1 in a form that can travel as a java.util.Map
 			// argument.
 			if (GetType () == ThresholdType)
-				JNIEnv.CallVoidMethod  (Handle, id_send_Ljava_lang_String_Ljava_util_Map_, new JValue (native_p0), new JValue (global::Java.Interop.JavaObjectExtensions.ToInteroperableCollection (((global::System.Collections.Generic.IDictionary<string, string>) p1))));
+				JNIEnv.CallVoidMethod  (Handle, id_send_Ljava_lang_String_Ljava_util_Map_, new JValue (native_p0), new JValue (global::Java.Interop.JavaObjectExtensions.ToInteroperableCollection (p1)));
 			else
-				JNIEnv.CallNonvirtualVoidMethod  (Handle, ThresholdClass, id_send_Ljava_lang_String_Ljava_util_Map_, new JValue (native_p0), new JValue (global::Java.Interop.JavaObjectExtensions.ToInteroperableCollection (((global::System.Collections.Generic.IDictionary<string, string>) p1))));
+				JNIEnv.CallNonvirtualVoidMethod  (Handle, ThresholdClass, id_send_Ljava_lang_String_Ljava_util_Map_, new JValue (native_p0), new JValue (global::Java.Interop.JavaObjectExtensions.ToInteroperableCollection (p1)));
 			// Both local references made before the call are released after it.
 			JNIEnv.DeleteLocalRef (native_p0);
 			JNIEnv.DeleteLocalRef (native_p1);
@@ -1688,9 +1688,9 @@ namespace Com.Google.Analytics.Tracking.Android
 			// ToInteroperableCollection gives each dictionary a form that can be passed as a
 			// java.util.Map argument.
 			if (GetType () == ThresholdType)
-				JNIEnv.CallVoidMethod  (Handle, id_setCustomDimensionsAndMetrics_Ljava_util_Map_Ljava_util_Map_, new JValue (global::Java.Interop.JavaObjectExtensions.ToInteroperableCollection (((global::System.Collections.Generic.IDictionary<global::Java.Lang.Integer, string>) p0))), new JValue (global::Java.Interop.JavaObjectExtensions.ToInteroperableCollection (((global::System.Collections.Generic.IDictionary<global::Java.Lang.Integer, global::Java.Lang.Long>) p1))));
+				JNIEnv.CallVoidMethod  (Handle, id_setCustomDimensionsAndMetrics_Ljava_util_Map_Ljava_util_Map_, new JValue (global::Java.Interop.JavaObjectExtensions.ToInteroperableCollection (p0)), new JValue (global::Java.Interop.JavaObjectExtensions.ToInteroperableCollection (p1)));
 			else
-				JNIEnv.CallNonvirtualVoidMethod  (Handle, ThresholdClass, id_setCustomDimensionsAndMetrics_Ljava_util_Map_Ljava_util_Map_, new JValue (global::Java.Interop.JavaObjectExtensions.ToInteroperableCollection (((global::System.Collections.Generic.IDictionary<global::Java.Lang.Integer, string>) p0))), new JValue (global::Java.Interop.JavaObjectExtensions.ToInteroperableCollection (((global::System.Collections.Generic.IDictionary<global::Java.Lang.Integer, global::Java.Lang.Long>) p1))));
+				JNIEnv.CallNonvirtualVoidMethod  (Handle, ThresholdClass, id_setCustomDimensionsAndMetrics_Ljava_util_Map_Ljava_util_Map_, new JValue (global::Java.Interop.JavaObjectExtensions.ToInteroperableCollection (p0)), new JValue (global::Java.Interop.JavaObjectExtensions.ToInteroperableCollection (p1)));
 			JNIEnv.DeleteLocalRef (native_p0);
 			JNIEnv.DeleteLocalRef (native_p1);
 		}
@@ -2434,9 +2434,9 @@ namespace Com.Google.Analytics.Tracking.Android
 				// existing reference.
 				IntPtr native_p0 = JavaDictionary<string, string>.ToLocalJniHandle (p0);
 				if (GetType () == ThresholdType)
-					JNIEnv.CallVoidMethod  (Handle, id_setAll_Ljava_util_Map_Ljava_lang_Boolean_, new JValue (global::Java.Interop.JavaObjectExtensions.ToInteroperableCollection (((global::System.Collections.Generic.IDictionary<string, string>) p0))), new JValue (p1));
+					JNIEnv.CallVoidMethod  (Handle, id_setAll_Ljava_util_Map_Ljava_lang_Boolean_, new JValue (global::Java.Interop.JavaObjectExtensions.ToInteroperableCollection (p0)), new JValue (p1));
 				else
-					JNIEnv.CallNonvirtualVoidMethod  (Handle, ThresholdClass, id_setAll_Ljava_util_Map_Ljava_lang_Boolean_, new JValue (global::Java.Interop.JavaObjectExtensions.ToInteroperableCollection (((global::System.Collections.Generic.IDictionary<string, string>) p0))), new JValue (p1));
+					JNIEnv.CallNonvirtualVoidMethod  (Handle, ThresholdClass, id_setAll_Ljava_util_Map_Ljava_lang_Boolean_, new JValue (global::Java.Interop.JavaObjectExtensions.ToInteroperableCollection (p0)), new JValue (p1));
 				JNIEnv.DeleteLocalRef (native_p0);
 			}
 

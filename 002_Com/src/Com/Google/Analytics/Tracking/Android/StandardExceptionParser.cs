@@ -38,7 +38,7 @@ namespace Com.Google.Analytics.Tracking.Android {
 		// Metadata.xml XPath constructor reference: path="/api/package[@name='com.google.analytics.tracking.android']/class[@name='StandardExceptionParser']/constructor[@name='StandardExceptionParser' and count(parameter)=2 and parameter[1][@type='android.content.Context'] and parameter[2][@type='java.util.Collection&lt;java.lang.String&gt;']]"
 		[Register (".ctor", "(Landroid/content/Context;Ljava/util/Collection;)V", "")]
 		public unsafe StandardExceptionParser (global::Android.Content.Context p0, global::System.Collections.Generic.ICollection<string> p1)
-			: base ((IntPtr) 0, JniHandleOwnership.DoNotTransfer)
+			: base (IntPtr.Zero, JniHandleOwnership.DoNotTransfer)
 		{
 			// A handle that is already set means the Java object exists and this managed peer is
 			// only being attached to it. Creating a second Java instance here would orphan the
