@@ -78,7 +78,7 @@ namespace Com.Devicecollector.Collectors
 				global::Android.Runtime.JNIEnv.StartCreateInstance ("mono/com/devicecollector/collectors/CollectorStatusListenerImplementor", "()V"),
 				JniHandleOwnership.TransferLocalRef)
 		{
-			global::Android.Runtime.JNIEnv.FinishCreateInstance (((global::Java.Lang.Object) this).Handle, "()V");
+			global::Android.Runtime.JNIEnv.FinishCreateInstance (Handle, "()V");
 			// Stored so every raised event reports the object that owns the listener as its
 			// sender.
 			this.sender = sender;
