@@ -120,7 +120,7 @@ namespace Zennerio.Mobile.Api
         /// </summary>
         internal static void SetupConnection(this RestHelper helper)
         {
-            helper.CustomSerialzer = CustomSerializer;
+            helper.CustomSerializer = CustomSerializer;
 
             // A null serializer is only logged. The helper is still given null.
             if (CustomSerializer == null)
@@ -165,7 +165,7 @@ namespace Zennerio.Mobile.Api
             {
                 // The numeric code is cast straight to ReturnLookups. A code with no named member
                 // still passes through as its number.
-                var errorCode = (int)response.ErrorCode;
+                var errorCode = response.ErrorCode;
 
                 List<global::Api.Log> logs = new List<global::Api.Log>();
                 // Blank messages are left out of the log entries, but the exception text below

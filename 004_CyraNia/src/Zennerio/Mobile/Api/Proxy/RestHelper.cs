@@ -102,7 +102,7 @@ namespace Zennerio.Mobile.Api.Proxy
         /// When set, this replaces the built-in XML or JSON encoding for request bodies, and for
         /// responses in every mode except Raw.
         /// </summary>
-        protected internal ICustomSerializer CustomSerialzer { get; set; }
+        protected internal ICustomSerializer CustomSerializer { get; set; }
 
         /// <summary>
         /// Submits an HTTP request to a WCF REST endpoint;
@@ -313,10 +313,10 @@ namespace Zennerio.Mobile.Api.Proxy
                     }
 
                     byte[] data = null;
-                    if (CustomSerialzer != null)
+                    if (CustomSerializer != null)
                     {
-                        Console.WriteLine("Using the custom serializer of type: " + CustomSerialzer.GetType());
-                        data = CustomSerialzer.Serialize(value);
+                        Console.WriteLine("Using the custom serializer of type: " + CustomSerializer.GetType());
+                        data = CustomSerializer.Serialize(value);
                     }
                     else
                     {
@@ -368,10 +368,10 @@ namespace Zennerio.Mobile.Api.Proxy
         /// </summary>
         private TOut GetResponseObject<TOut>(Stream stream, RequestType requestType) where TOut : class
         {
-            //If a custom Serializer is present and we are not in Raw Mode then use the custom serializerf
-            if (CustomSerialzer != null && requestType != RequestType.Raw)
+            //If a custom Serializer is present and we are not in Raw Mode then use the custom serializer
+            if (CustomSerializer != null && requestType != RequestType.Raw)
             {
-                return CustomSerialzer.Deserialize<TOut>(stream);
+                return CustomSerializer.Deserialize<TOut>(stream);
             }
             else
             {
