@@ -19,7 +19,7 @@ namespace Zennerio.Mobile.Api.Stub
 			// 9,999 ms.
 			Chaos.MaxWaitTime = TimeSpan.FromSeconds(10);
 			// Light throws on about 67 of every 1,000 millisecond values, roughly 6.7% of calls.
-			Chaos.Level = Chaos.ChoasLevel.Light;
+			Chaos.Level = Chaos.ChaosLevel.Light;
 		}
 
 		/// <summary>

@@ -6,8 +6,8 @@ namespace Zennerio.Mobile.Api.Stub
 	{
 		#region Chaos Framework
 		public static TimeSpan MaxWaitTime { get; set; }
-		public static ChoasLevel Level { get; set; }
-		public enum ChoasLevel
+		public static ChaosLevel Level { get; set; }
+		public enum ChaosLevel
 		{
 			Light,
 			Medium,
@@ -29,25 +29,25 @@ namespace Zennerio.Mobile.Api.Stub
 			// value. Light fails at about 6.7%, Medium at 10%, High at 20% and Havoc at 50%.
 			switch (Level)
 			{
-				case ChoasLevel.Light:
+				case ChaosLevel.Light:
 					if (DateTime.Now.Millisecond % 15 == 0)
 					{
 						throw new Exception("Something happened and an exception was thrown");
 					}
 					break;
-				case ChoasLevel.Medium:
+				case ChaosLevel.Medium:
 					if (DateTime.Now.Millisecond % 10 == 0)
 					{
 						throw new Exception("Something happened and an exception was thrown");
 					}
 					break;
-				case ChoasLevel.High:
+				case ChaosLevel.High:
 					if (DateTime.Now.Millisecond % 5 == 0)
 					{
 						throw new Exception("Something happened and an exception was thrown");
 					}
 					break;
-				case ChoasLevel.Havoc:
+				case ChaosLevel.Havoc:
 					if (DateTime.Now.Millisecond % 2 == 0)
 					{
 						throw new Exception("Something happened and an exception was thrown");

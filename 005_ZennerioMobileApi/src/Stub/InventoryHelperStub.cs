@@ -22,7 +22,7 @@ namespace Zennerio.Mobile.Api.Stub
 		{
 			// Sets the shared Chaos settings for the whole process when this helper is built, so a
 			// later instance or other code can change them.
-			Chaos.Level = Chaos.ChoasLevel.Light;
+			Chaos.Level = Chaos.ChaosLevel.Light;
 			Chaos.MaxWaitTime = TimeSpan.FromSeconds(10);
 		}
 
