@@ -31,7 +31,7 @@ namespace Zennerio.Mobile.Logic
                 // Get never returns null, so an unset key gives an empty string that fails to
                 // parse and falls back to index 0; a stored index only stays valid while the order
                 // of this list is unchanged.
-                if (int.TryParse(_persistedSettings.Get("APIServerIndex") ?? "0", out settingsAPIServerIndex))
+                if (int.TryParse(_persistedSettings.Get(Settings.APIServerIndex) ?? "0", out settingsAPIServerIndex))
                 {
                     _selectedAPIServer = _list[settingsAPIServerIndex];
                 }
@@ -51,7 +51,7 @@ namespace Zennerio.Mobile.Logic
                              .Where(z => z.objValue.APIServerURL == _selectedAPIServer.APIServerURL)
                              .Select(z => z.objIndex)
                              .First();
-                _persistedSettings.Put("APIServerIndex", index.ToString());
+                _persistedSettings.Put(Settings.APIServerIndex, index.ToString());
             }
         }
 

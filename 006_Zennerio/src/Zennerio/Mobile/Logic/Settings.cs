@@ -37,7 +37,7 @@ namespace Zennerio.Mobile.Logic
         /// </summary>
         static Settings()
         {
-            var bb = new byte[2048];
+            var buffer = new byte[2048];
             // grab the isolated storage here...
             LocalStorage = IsolatedStorageFile.GetUserStoreForAssembly();
 
@@ -45,16 +45,16 @@ namespace Zennerio.Mobile.Logic
             using(var fs = LocalStorage.OpenFile("settings.dat", FileMode.OpenOrCreate))
             {
                 var list = new List<byte>();
-                var fsb = 0;
+                var bytesRead = 0;
                 do
                 {
                     // Read returns 0 only at end of stream, which ends the loop; a short read just
                     // adds fewer bytes.
-                    fsb = fs.Read(bb, 0, bb.Length);
+                    bytesRead = fs.Read(buffer, 0, buffer.Length);
 
                     // only merge the part of the array that was READ...
-                    list.AddRange(bb.Take(fsb));
-                } while(fsb>0);
+                    list.AddRange(buffer.Take(bytesRead));
+                } while(bytesRead>0);
 
                 // then deserialize...
                 if(list.Count > 0)
@@ -63,8 +63,7 @@ namespace Zennerio.Mobile.Logic
                     // no stored settings.
                     try
                     {
-                        var mystuff = Zennerio.Mobile.Api.ApiHelper.CustomSerializer.Deserialize<IDictionary<string, string>>(new MemoryStream(list.ToArray()));
-                        InternalStorage = mystuff;
+                        InternalStorage = Zennerio.Mobile.Api.ApiHelper.CustomSerializer.Deserialize<IDictionary<string, string>>(new MemoryStream(list.ToArray()));
                     }
                     catch
                     {
