@@ -96,11 +96,11 @@ namespace Cyrania.Activities.Inventory
         {
             base.OnResume();
 
-            // The selection is reset to the first entry on every resume. When _creditCards is
-            // empty, position 0 equals Count - 1, so an empty card list brings up the add-card
-            // prompt.
+            // The selection is reset to the first entry on every resume. Once GetCreditCards has
+            // set the spinner's list, an empty card list leaves only the add-card entry, so
+            // position 0 equals Count - 1 and the add-card prompt comes up.
             _confirmPayment.SetSelection(0);
-            if (_creditCards != null && _confirmPayment.SelectedItemPosition == _confirmPayment.Adapter.Count - 1)
+            if (_confirmPayment.Adapter != null && _confirmPayment.SelectedItemPosition == _confirmPayment.Adapter.Count - 1)
             {
                 ShowAddCardPrompt();
             }
