@@ -131,7 +131,7 @@ namespace Cyrania.Tests
         }
 
         [Fact]
-        public void AddCardFromCheckoutCardList_ExpiredCardRefused_ValidOneListed()
+        public void AddCardFromCheckoutCardList_ExpiredCardRefused_ValidOneListed_AddedFromPromptListedWithNoPromptAgain()
         {
             using (var phone = new Phone())
             {
@@ -149,6 +149,25 @@ namespace Cyrania.Tests
                 var back = s[s.Length - 1];
                 Assert.Contains("ConfirmPurchaseActivity", back);
                 Assert.Contains("\"Visa ending in 1881\" | \"MasterCard ending in 0004\" | \"Add a new card\"", back);
+            }
+            // A member with no card adds one from the add-card prompt: the card is listed and the prompt does not come back.
+            using (var phone = new Phone())
+            {
+                var c = Phone.ToWelcome.Concat(new[]
+                    {
+                        "tap welcomeloginbtn", "tap createnewaccountbtn", "type registerfirstname Nell", "type registerlastname Nocard",
+                        "type registeremail nell.nocard@fans.example.com", "type registerpassword secret123", "type registerconfirmpassword secret123",
+                        "type registerhomephone 2065550100", "tap registersubmit", "dialog skip for now", "wait 500",
+                        "tab Buy", "pick list 1", "pick list 0", "wait 300", "tap purchase_continue_btn", "wait 500", "dialog Add Card",
+                        "type registercardholdername Nell Nocard", "pick Spinnercardtype 1", "type registercardnumber 4111 1111 1111 1111",
+                        "pick Spinnermonth 12", "pick Spinneryear 4", "type registerCvv 321", "type registerbillingaddress1 1 Main St",
+                        "type registercity Seattle", "type registerzip 98101", "tap registerButton", "wait 600"
+                    }).ToArray();
+                var s = phone.Run(c);
+                Assert.Contains("You don't have any added cards on the account.", Shown(c, s, "wait 500"));
+                var added = s[s.Length - 1];
+                Assert.Contains("\"Visa ending in 1111\" item 0 of: \"Visa ending in 1111\" | \"Add a new card\"", added);
+                Assert.DoesNotContain("-- dialog --", added);
             }
         }
     }

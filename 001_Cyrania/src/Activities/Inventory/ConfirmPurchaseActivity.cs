@@ -51,6 +51,7 @@ namespace Cyrania.Activities.Inventory
         LinearLayout _cvvGroup;
         EditText _cvvInput;
         bool _purchasing;
+        bool _reloadingCards;
 
         Dictionary<string, string> _differences;
 
@@ -59,7 +60,9 @@ namespace Cyrania.Activities.Inventory
             if (resultCode == Result.Ok && requestCode == 1)
             {
                 // Request code 1 is AddPaymentActivity. A successful return reloads the card list,
-                // off the UI thread, so the new card appears.
+                // off the UI thread, so the new card appears; OnResume, which runs next, leaves the
+                // add-card prompt to that reload.
+                _reloadingCards = true;
                 Task.Factory.StartNew(GetCreditCards);
             }
         }
@@ -98,12 +101,14 @@ namespace Cyrania.Activities.Inventory
 
             // The selection is reset to the first entry on every resume. Once GetCreditCards has
             // set the spinner's list, an empty card list leaves only the add-card entry, so
-            // position 0 equals Count - 1 and the add-card prompt comes up.
+            // position 0 equals Count - 1 and the add-card prompt comes up. After a card was
+            // added, the reload started in OnActivityResult prompts itself if no card is listed.
             _confirmPayment.SetSelection(0);
-            if (_confirmPayment.Adapter != null && _confirmPayment.SelectedItemPosition == _confirmPayment.Adapter.Count - 1)
+            if (!_reloadingCards && _confirmPayment.Adapter != null && _confirmPayment.SelectedItemPosition == _confirmPayment.Adapter.Count - 1)
             {
                 ShowAddCardPrompt();
             }
+            _reloadingCards = false;
 
             GAManager.SendPageView("Buy Listing Review View");
         }
